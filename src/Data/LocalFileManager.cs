@@ -1,0 +1,46 @@
+using CloudDriveWasm.Client;
+using CloudDriveWasm.DataBase;
+using CloudDriveWasm.Shared;
+using System;
+
+namespace CloudDriveWasm.Data
+{
+    public class LocalFileManager : LocalFileManagerBase
+    {
+
+        private CloudDriveService cloudDriveService;
+
+        public LocalFileManager(CloudDriveService cloudDriveService)
+        {
+            this.cloudDriveService = cloudDriveService;
+        }
+
+        /// <summary>
+        /// The flags ask for files as well as folders, skipping the cloud and unavailable-drive
+        /// options, which only apply at the root.
+        /// </summary>
+        public override async Task<List<string>> GetFileSystemEntries(string parentPath)
+        {
+            var x = await cloudDriveService.LocalGetSubFiles(parentPath, false, false, false);
+
+            return x;
+        }
+
+        public override async Task<List<string>> GetSubFolders(string parentPath)
+        {
+            var x = await cloudDriveService.LocalGetSubFiles(parentPath, true, false, false);
+
+            return x;
+        }
+
+        public override async Task<List<string>> GetVolumes(bool loadCloudDirve, bool loadUnavailableDrive)
+        {
+            // The path "/" together with folders-only makes the service list volumes or drive
+            // letters, and the two flags decide which extra drives are included.
+            var x = await cloudDriveService.LocalGetSubFiles("/", true, loadCloudDirve, loadUnavailableDrive);
+
+            return x;
+        }
+    }
+
+}

@@ -1,0 +1,80 @@
+using CloudDriveWasm.Client;
+using CloudDriveWasm.DataBase;
+
+namespace CloudDriveWasm.Data
+{
+    /// <summary>
+    /// Adapts the upload-manager base to CloudDriveService; every operation is a remote call, and
+    /// only Count is cached locally.
+    /// </summary>
+    public class UploadManager:CloudDriveFileUploadManagerBase
+    {
+        /// <summary>
+        /// Never assigned in this class, so GlobalBPS always reports 0; the live rate comes back in
+        /// the paged GetUploadTasks tuple instead.
+        /// </summary>
+        private double globalBPS;
+        private CloudDriveService cloudDriveService;
+        public override double GlobalBPS=>globalBPS;
+
+        public UploadManager(CloudDriveService cloudDriveService)
+        {
+            this.cloudDriveService = cloudDriveService;
+        }
+
+        /// <summary>
+        /// Refreshed only by the paged GetUploadTasks, so it stays 0 until that has run once and
+        /// then lags behind the server.
+        /// </summary>
+        private int count = 0;
+        public override int Count => count;
+
+        public override async Task CancelAllTasks()
+        {
+            await cloudDriveService.CancelAllUploadTasks();
+        }
+
+        public override async Task CancelTasks(List<string> keys)
+        {
+            await cloudDriveService.CancelUploadTasks(keys);
+        }
+
+        public override async Task<List<CloudDriveFileUploadInfo>> GetUploadTasks(string filter)
+        {
+            // The filter argument is not forwarded; this overload always asks for every task with
+            // page size 0, page 0 and an empty filter.
+            var ret = await cloudDriveService.GetUploadTasks(true, 0, 0, "");
+            return ret.tasks;
+        }
+
+        public override async Task<(int totalTasks,double globalBPS, ulong globalUploaded, ulong globalProgression,List<CloudDriveFileUploadInfo> tasks)> GetUploadTasks(uint itemsPerPage, uint pageNum,
+            string filter)
+        {
+            var ret= await cloudDriveService.GetUploadTasks(false, itemsPerPage, pageNum, filter);
+            // Caches the server's total, not the length of the returned page, so Count can exceed
+            // the number of tasks shown.
+            count = ret.totalTasks;
+            return ret;
+        }
+
+        public override async Task PauseAllTasks()
+        {
+            await cloudDriveService.PauseAllUploadTasks();
+        }
+
+        public override async Task PauseTasks(List<string> keys)
+        {
+            await cloudDriveService.PauseUploadTasks(keys);
+        }
+
+        public override async Task ResumeAllTasks()
+        {
+            await cloudDriveService.ResumeAllUploadTasks();
+        }
+
+        public override async Task ResumeTasks(List<string> keys)
+        {
+            await cloudDriveService.ResumeUploadTasks(keys);
+        }
+    }
+}
