@@ -9,6 +9,7 @@ using Microsoft.Extensions.Localization;
 using CloudDriveWasm.Pages;
 using System.Reflection;
 using System.Runtime.Versioning;
+using BlazorWasmNavigationInterception;
 
 namespace CloudDriveWasm
 {
@@ -47,6 +48,7 @@ namespace CloudDriveWasm
 			builder.Services.AddScoped<CloudDriveService>();
 			builder.Services.AddBlazoredLocalStorage();
 			builder.Services.AddBlazoredModal();
+			builder.Services.AddScoped<NavigationInterception>();
 			builder.Services.AddScoped<ToastService>();
 			builder.Services.AddLocalization(o =>
 			{

@@ -1,6 +1,5 @@
 using System.Net.Http;
 using System.Net.Http.Json;
-using TinyPinyin;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Routing;
@@ -10,11 +9,6 @@ using Microsoft.JSInterop;
 using CloudDriveWasm;
 using CloudDriveWasm.Shared;
 using Blazored.LocalStorage;
-using AlphaNumericSortDemo;
-using CloudDriveWasm.Interceptor;
-using BencodeNET.Objects;
-using BencodeNET.Parsing;
-using BencodeNET.Torrents;
 using Google.Protobuf;
 using Blazored.Modal;
 using System.Linq.Expressions;
@@ -22,13 +16,9 @@ using Blazored.Modal.Services;
 using CloudDriveWasm.Components;
 using Grpc.Net.Client;
 using Grpc.Net.Client.Web;
-using CloudDrive2;
-using CloudDriveWasm.Models;
 using System.IO.Pipelines;
 using BlazorWasmNavigationInterception;
-using BlazorPagination;
 using System.Timers;
-using CloudDrive.Protos;
 
 namespace CloudDriveWasm
 {

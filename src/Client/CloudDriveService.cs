@@ -1,7 +1,6 @@
 using Blazored.Modal;
 using CloudDriveSrv.Protos;
 using CloudDriveWasm.Client.Pages;
-using CloudDriveWasm.Client.Shared.Modals;
 using CloudDriveWasm.Data;
 using CloudDriveWasm.DataBase;
 using CloudDriveWasm.Shared;
@@ -13,6 +12,11 @@ using Grpc.Net.Client.Web;
 using LogLevel = CloudDriveSrv.Protos.LogLevel;
 using StringValue = CloudDriveSrv.Protos.StringValue;
 using SystemSettings = CloudDriveSrv.Protos.SystemSettings;
+using SpaceInfo = CloudDriveSrv.Protos.SpaceInfo;
+using CloudAPIConfig = CloudDriveSrv.Protos.CloudAPIConfig;
+using CloudAPI = CloudDriveSrv.Protos.CloudAPI;
+using StringList = CloudDriveSrv.Protos.StringList;
+using ChangeEmailRequest = CloudDriveSrv.Protos.ChangeEmailRequest;
 
 namespace CloudDriveWasm.Client
 {
@@ -249,7 +253,7 @@ namespace CloudDriveWasm.Client
 
         public async Task<List<CloudDrivePlan>> GetCloudDrivePlans()
         {
-            CloudDrivePlanResult plans = await client.GetCloudDrivePlansAsync(new Empty());
+            GetCloudDrivePlansResult plans = await client.GetCloudDrivePlansAsync(new Empty());
             return plans.Plans.ToList();
         }
 
@@ -265,7 +269,7 @@ namespace CloudDriveWasm.Client
 
         public async Task<List<Promotion>> GetPromotions(string cloudName)
         {
-            PromotionListResult result = await client.GetPromotionsByCloudAsync(new CloudAPIRequest { CloudName = cloudName });
+            GetPromotionsResult result = await client.GetPromotionsByCloudAsync(new CloudAPIRequest { CloudName = cloudName });
             return result.Promotions.ToList();
         }
 
@@ -549,7 +553,7 @@ namespace CloudDriveWasm.Client
 
         public async Task<bool> CloseFile(ulong fh)
         {
-            CloseFileResult result = await client.CloseFileAsync(new CloseFileRequest { FileHandle = fh });
+            FileOperationResult result = await client.CloseFileAsync(new CloseFileRequest { FileHandle = fh });
 
             return result.Success;
         }
@@ -1220,18 +1224,18 @@ namespace CloudDriveWasm.Client
 
         public async Task<List<CloudAPI>> GetAllCloudAPIs()
         {
-            CloudAPIListResult result = await client.GetAllCloudApisAsync(new Empty());
+            CloudAPIList result = await client.GetAllCloudApisAsync(new Empty());
 
             return result.Apis.ToList();
         }
         public async Task<bool> CanAddMoreCloudAPI()
         {
-            BoolResult result = await client.CanAddMoreCloudApisAsync(new Empty());
+            FileOperationResult result = await client.CanAddMoreCloudApisAsync(new Empty());
             return result.Success;
         }
         public async Task<bool> CanAddAddMoreMountPoint()
         {
-            BoolResult result = await client.CanAddMoreMountPointsAsync(new Empty());
+            FileOperationResult result = await client.CanAddMoreMountPointsAsync(new Empty());
 
             return result.Success;
         }

@@ -7,7 +7,6 @@ using Blazored.Modal.Services;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Routing;
 using Google.Protobuf;
-using CloudDrive2;
 using Grpc.Net.Client.Web;
 using Grpc.Core;
 

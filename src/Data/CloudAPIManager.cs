@@ -6,6 +6,14 @@ namespace CloudDriveWasm.Data
 {
     public class CloudAPIManager : CloudDriveCloudAPIManagerBase
     {
+public override Task Login115QR(QRCodeLogin loginwindow, CancellationToken token)=>null;//TMPX
+public override Task Login189QR(QRCodeLogin loginwindow, CancellationToken token)=>null;//TMPX
+public override Task LoginAliyunDriveQR(QRCodeLogin loginwindow, CancellationToken token)=>null;//TMPX
+public override Task<bool> LoginCloud189PC(string username, string password, CancellationToken token)=>null;//TMPX
+public override Task<bool> AddLocalFolder(string localPath, string folderName = null)=>null;//TMPX
+public override Task<bool> LoadLocalFolder()=>null;//TMPX
+public override Task<bool> RemoveLocalFolder(string folderName)=>null;//TMPX
+
         private CloudDriveService cloudDriveService;
 
         public CloudAPIManager(CloudDriveService cloudDriveService)

@@ -1,4 +1,3 @@
-using BlazorPagination;
 using CloudDriveSrv.Protos;
 using CloudDriveWasm.Client;
 using CloudDriveWasm.DataBase;
@@ -125,7 +124,7 @@ namespace CloudDriveWasm.Data
 
         public override DateTime WriteTime => item.WriteTime.ToDateTime().ToLocalTime();
 
-        public override bool HasCloudProperties => item.HasDetailProperties;
+        public override bool HasCloudProperties => item.DetailProperties != null;
 
         public override bool CanOfflineDownload => item.CanOfflineDownload;
 

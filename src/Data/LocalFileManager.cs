@@ -7,6 +7,9 @@ namespace CloudDriveWasm.Data
 {
     public class LocalFileManager : LocalFileManagerBase
     {
+public override Task<string> Rename(string path, string newName)=>null;//TMPX
+public override Task<string> CreateFolder(string parentPath, string folderName)=>null;//TMPX
+
 
         private CloudDriveService cloudDriveService;
 

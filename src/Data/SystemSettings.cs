@@ -1,6 +1,7 @@
 using CloudDriveSrv.Protos;
 using Grpc.Core;
 using Grpc.Net.Client;
+using LogLevel = CloudDriveSrv.Protos.LogLevel;
 
 namespace CloudDriveWasm.Data
 {

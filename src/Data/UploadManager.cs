@@ -9,6 +9,8 @@ namespace CloudDriveWasm.Data
     /// </summary>
     public class UploadManager:CloudDriveFileUploadManagerBase
     {
+public override Task ClearFatalTasks()=>null;//TMPX
+
         /// <summary>
         /// Never assigned in this class, so GlobalBPS always reports 0; the live rate comes back in
         /// the paged GetUploadTasks tuple instead.
@@ -44,16 +46,16 @@ namespace CloudDriveWasm.Data
             // The filter argument is not forwarded; this overload always asks for every task with
             // page size 0, page 0 and an empty filter.
             var ret = await cloudDriveService.GetUploadTasks(true, 0, 0, "");
-            return ret.tasks;
+            return ret.Item5;
         }
 
-        public override async Task<(int totalTasks,double globalBPS, ulong globalUploaded, ulong globalProgression,List<CloudDriveFileUploadInfo> tasks)> GetUploadTasks(uint itemsPerPage, uint pageNum,
+        public override async Task<(int count, double globalBPS, ulong totalInBuffer, ulong totalOutBuffer, List<CloudDriveFileUploadInfo> fileUploadInfos)> GetUploadTasks(uint itemsPerPage, uint pageNum,
             string filter)
         {
             var ret= await cloudDriveService.GetUploadTasks(false, itemsPerPage, pageNum, filter);
             // Caches the server's total, not the length of the returned page, so Count can exceed
             // the number of tasks shown.
-            count = ret.totalTasks;
+            count = ret.Item1;
             return ret;
         }
 

@@ -2,6 +2,8 @@ using CloudDriveSrv.Protos;
 using CloudDriveWasm.Data;
 using System.Linq;
 using System.Text.Json.Serialization;
+using SpaceInfo = CloudDriveWasm.Data.SpaceInfo;
+using CloudAPI = CloudDriveWasm.Data.CloudAPI;
 
 namespace CloudDriveWasm.DataBase;
 

@@ -1,10 +1,5 @@
-using BlazorPagination;
 using CloudDriveWasm.Client;
 using CloudDriveWasm.DataBase;
-using CloudDriveWasm.Models;
-using CloudDriveWasm.Pages.Files;
-using CloudDriveWasm.WasmComponents;
-using GrpcCloudDrive;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;

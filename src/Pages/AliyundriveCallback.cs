@@ -1,5 +1,4 @@
 using CloudDriveWasm.Client;
-using GrpcCloudDrive;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Routing;
 using System;

@@ -11,7 +11,6 @@ using Blazored.Modal;
 using Blazored.Modal.Services;
 
 using CloudDriveSrv.Protos;
-using CloudDriveWasm.Extensions;
 using CloudDriveWasm.Client;
 using CloudDriveWasm.DataBase;
 using CloudDriveWasm.Shared;
@@ -327,7 +326,7 @@ public class BackupManagement : ComponentBase
         {
             // The wizard receives the page's current list instance.
             paras.Add("Backups", backups);
-            var msg = await modalService.Show<BackupAddWizard>(L["Add Backup"].ToString(), paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Auto)).Result;
+            var msg = await modalService.Show<BackupAddWizard>(L["Add Backup"].ToString(), paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
             // The list is reloaded only when the wizard closes with true as its data. Closing with
             // no result or with false leaves the cards as they were.
             if (msg != null && msg.Data != null && (bool)msg.Data)
@@ -347,7 +346,7 @@ public class BackupManagement : ComponentBase
         paras.Add("Content", L["Confirm to delete backup \"{0}\"?", backup.Backup.SourcePath].ToString());
         paras.Add("ConfirmButtonTitle", L["Confirm"].ToString());
         paras.Add("CancelButtonTitle", L["No"].ToString());
-        var msg = await modalService.Show<ConfirmPrompt>(L["Confirm to delete"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Auto)).Result;
+        var msg = await modalService.Show<ConfirmPrompt>(L["Confirm to delete"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
         // The backup is removed, and the list fetched again, only after the user confirms.
         // Cancelling leaves both untouched.
         if (!msg.Cancelled)
@@ -361,7 +360,7 @@ public class BackupManagement : ComponentBase
     {
         var paras = new ModalParameters();
 
-        var msg = await modalService.Show<SelectCloudDriveFolder>(L["Select destination folder"].ToString(), paras, Data.BlazoredModalData.GetModalOptions(false, true, false, ModalSize.Auto)).Result;
+        var msg = await modalService.Show<SelectCloudDriveFolder>(L["Select destination folder"].ToString(), paras, Data.BlazoredModalData.GetModalOptions(false, true, false, ModalSize.Automatic)).Result;
         var folder = msg.Data as SelectableItemBase;
         if (folder != null)
         {
@@ -403,7 +402,7 @@ public class BackupManagement : ComponentBase
         // the modal closes.
         paras.Add("Backup", backup.Backup);
         paras.Add("IsModal", true);
-        var msg = await modalService.Show<BackupRules>(L["Edit Rules"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Auto)).Result;
+        var msg = await modalService.Show<BackupRules>(L["Edit Rules"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
     }
 
     private async Task OnStatus(BackupStatus backup)
@@ -458,7 +457,7 @@ public class BackupManagement : ComponentBase
         // closes.
         paras.Add("Backup", backup);
         paras.Add("IsModal", true);
-        var msg = await modalService.Show<BackupDests>(L["Modify Destinations"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Auto)).Result;
+        var msg = await modalService.Show<BackupDests>(L["Modify Destinations"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
     }
 
     private string IconStyle(bool enabled)

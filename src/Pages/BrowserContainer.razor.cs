@@ -1,5 +1,4 @@
 using CloudDriveWasm.Client;
-using CloudDriveWasm.Common;
 using CloudDriveWasm.Data;
 using CloudDriveSrv.Protos;
 using Microsoft.AspNetCore.Components;

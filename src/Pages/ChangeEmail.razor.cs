@@ -11,6 +11,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Localization;
+using ChangeEmailRequest = CloudDriveWasm.Data.ChangeEmailRequest;
 
 namespace CloudDriveWasm.Pages
 {

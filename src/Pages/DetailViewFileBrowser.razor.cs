@@ -1,8 +1,6 @@
-using BlazorPagination;
 using Blazored.LocalStorage;
 using Blazored.Modal;
 using Blazored.Modal.Services;
-using CloudDrive.WASM.Model.Tools;
 using CloudDriveWasm.Data;
 using CloudDriveWasm.DataBase;
 using Grpc.Core;

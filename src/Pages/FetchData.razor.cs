@@ -1,8 +1,6 @@
-using BlazorPagination;
 using Blazored.LocalStorage;
 using Blazored.Modal;
 using Blazored.Modal.Services;
-using CloudDriveAppRS;
 using Grpc.Core;
 using Grpc.Net.Client;
 using Grpc.Net.Client.Web;

@@ -1,4 +1,3 @@
-using BlazorService;
 using CloudDriveSrv.Protos;
 using CloudDriveWasm.Client;
 using CloudDriveWasm.Data;
@@ -8,7 +7,6 @@ using Grpc.Core;
 using Microsoft.AspNetCore.Components;
 using System.Text;
 using System.Threading;
-using TinyPinyin.Core;
 
 namespace CloudDriveWasm.Pages
 {

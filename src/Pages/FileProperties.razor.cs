@@ -1,4 +1,3 @@
-using BlazorPagination;
 using Blazored.LocalStorage;
 using Blazored.Modal.Services;
 using CloudDriveSrv.Protos;

@@ -204,21 +204,21 @@ namespace CloudDriveWasm.Pages
             // type checkbox.
             kp.Value.ReadOnly = (bool)args.Value;
             // 不刷新，只保存到数据库
-            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, fsUnmount: false);
+            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, mountAfterUpdate: false);
         }
 
         private async Task OnAutoMountChanged(ChangeEventArgs args, KeyValuePair<int, MountInfo> kp)
         {
             kp.Value.AutoMount = (bool)args.Value;
             // 不刷新，只保存到数据库
-            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, fsUnmount: false);
+            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, mountAfterUpdate: false);
         }
 
         private async Task OnDriveTypeChanged(ChangeEventArgs args, KeyValuePair<int, MountInfo> kp)
         {
             kp.Value.DriveType = (MountDriveType)Enum.Parse(typeof(MountDriveType), (string)args.Value);
             // 不刷新，只保存到数据库
-            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, fsUnmount: false);
+            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, mountAfterUpdate: false);
         }
 
         private async Task OnUIDChanged(ChangeEventArgs args, KeyValuePair<int, MountInfo> kp)
@@ -229,7 +229,7 @@ namespace CloudDriveWasm.Pages
             {
                 kp.Value.Uid = newUID;
                 // 不刷新，只保存到数据库
-                await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, fsUnmount: false);
+                await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, mountAfterUpdate: false);
             }
         }
 
@@ -239,7 +239,7 @@ namespace CloudDriveWasm.Pages
             {
                 kp.Value.Gid = newGID;
                 // 不刷新，只保存到数据库
-                await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, fsUnmount: false);
+                await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, mountAfterUpdate: false);
             }
         }
 
@@ -248,7 +248,7 @@ namespace CloudDriveWasm.Pages
             // Permissions are saved as raw text with no parsing or validation here.
             kp.Value.Permissions = (string)args.Value;
             // 不刷新，只保存到数据库
-            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, fsUnmount: false);
+            await MountDataManager.UpdateMountInfo(kp.Value.MountPoint, kp.Value, mountAfterUpdate: false);
         }
 
         [Inject]

@@ -1,4 +1,3 @@
-using BlazorPagination;
 using CloudDriveWasm.Data;
 using CloudDriveWasm.DataBase;
 using Microsoft.AspNetCore.Components;

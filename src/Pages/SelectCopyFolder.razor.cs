@@ -1,4 +1,3 @@
-using BlazorPagination;
 using Blazored.Modal;
 using Blazored.Modal.Services;
 using CloudDriveWasm.Data;

@@ -13,7 +13,7 @@ using CloudDriveWasm.Data;
 
 namespace CloudDriveWasm.Pages
 {
-	public partial class SelectMoveFolder
+	public partial class SelectMoveFolder : ComponentBase
 	{
         [CascadingParameter] BlazoredModalInstance modal { get; set; }
         [CascadingParameter] public IModalService modalService { get; set; }

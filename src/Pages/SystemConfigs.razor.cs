@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using BlazorPagination;
 using Blazored.Modal;
 using Blazored.Modal.Services;
 using CloudDriveSrv.Protos;
@@ -17,6 +16,7 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
+using SystemSettings = CloudDriveSrv.Protos.SystemSettings;
 
 namespace CloudDriveWasm.Pages;
 

@@ -118,14 +118,12 @@ using Microsoft.Extensions.Localization;
 #nullable disable
 #nullable restore
 #line 17 "C:\Users\garrorex\Documents\GitHub\CloudDriveWasm\CloudDriveWasm\_Imports.razor"
-using Blazored.Toast;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 18 "C:\Users\garrorex\Documents\GitHub\CloudDriveWasm\CloudDriveWasm\_Imports.razor"
-using Blazored.Toast.Configuration;
 
 #line default
 #line hidden
@@ -140,8 +138,6 @@ using Blazored.Modal;
 using Grpc.Core;
 using CloudDriveWasm.Data;
 using System.Diagnostics.CodeAnalysis;
-using Newtonsoft.Json.Linq;
-using TinyPinyin;
 
 #line default
 #line hidden

@@ -1,8 +1,6 @@
 namespace CloudDriveWasm.Pages;
 
-using CloudDataBaseSchema.Data;
 using CloudDriveWasm.DataBase;
-using ChanSort.Api;
 using CloudDriveWasm.Client;
 using static CloudDriveWasm.Client.CloudDriveService;
 using System.ComponentModel.DataAnnotations;
@@ -10,7 +8,6 @@ using System.Linq.Expressions;
 using Blazored.Modal;
 using Blazored.Modal.Services;
 using Grpc.Core;
-using BlazorPagination;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Forms;
@@ -22,8 +19,7 @@ using Blazored.LocalStorage;
 using Blazored.Modal.Services;
 using Microsoft.Extensions.Localization;
 using CloudDriveWasm.Pages;
-using CloudDrive;
-using ProxyServer;
+using CloudDriveWasm.Client.Pages;
 
 public class UnlockEncryptedFile : ComponentBase
 {

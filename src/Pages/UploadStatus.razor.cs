@@ -1,4 +1,3 @@
-using BlazorPagination;
 using CloudDriveWasm.DataBase;
 using Microsoft.AspNetCore.Components.Forms;
 using Blazored.Modal;
@@ -15,6 +14,7 @@ using System.Threading.Tasks;
 using System.Net.Http;
 using CloudDriveWasm.Shared;
 
+using BlazorPagination;
 namespace CloudDriveWasm.Pages
 {
     public class UploadStatus : ComponentBase
@@ -298,19 +298,12 @@ namespace CloudDriveWasm.Pages
             builder.CloseElement();
             builder.CloseElement();
 
-            builder.OpenComponent<BlazorPager>(141);
+            builder.OpenComponent<Pagination>(141);
             builder.AddAttribute(142, "CurrentPage", _data.CurrentPage);
-            builder.AddAttribute(143, "PageCount", _data.PageCount);
-            builder.AddAttribute(144, "VisiblePages", 10);
-            builder.AddAttribute(145, "ShowFirstLast", true);
-            builder.AddAttribute(146, "ShowPageNumbers", true);
-            builder.AddAttribute(147, "FirstText", "«");
-            builder.AddAttribute(148, "LastText", "»");
-            builder.AddAttribute(149, "NextText", "›");
-            builder.AddAttribute(150, "PreviousText", "‹");
+            builder.AddAttribute(143, "TotalPages", _data.PageCount);
             // A page change stores the new page and fetches it. Check state carries over only for
             // rows with the same path.
-            builder.AddAttribute(151, "OnPageChanged", new Func<int, Task>(async e =>
+            builder.AddAttribute(151, "OnPageChanged", EventCallback.Factory.Create<int>(this, async e =>
             {
                 _page = e;
                 await GetData();

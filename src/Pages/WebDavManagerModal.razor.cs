@@ -1,8 +1,6 @@
 using Google.Protobuf;
 using Google.Protobuf.Collections;
 using CloudDriveSrv.Protos;
-using CloudDriveWasm.Services;
-using TinyPinyin;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
@@ -123,7 +121,7 @@ namespace CloudDriveWasm.Pages
                 webdavEnabled = (bool)e.Value;
 
                 // Call SetDavServerConfig
-                await cloudDriveService.SetDavServerConfig(enabled: webdavEnabled);
+                await cloudDriveService.SetDavServerConfig(enabelDavServer: webdavEnabled);
 
                 // After changing, fetch updated settings from server if needed
                 if (webdavEnabled)
@@ -286,7 +284,7 @@ namespace CloudDriveWasm.Pages
         private async Task OnCloudDriveAccountEnabledChanged(ChangeEventArgs e)
         {
             cloudDriveAccountEnabled = (bool)e.Value;
-            await cloudDriveService.SetDavServerConfig(enableClouddriveAccount: cloudDriveAccountEnabled);
+            await cloudDriveService.SetDavServerConfig(enableClouddriveAccountAccess: cloudDriveAccountEnabled);
             StateHasChanged();
         }
 

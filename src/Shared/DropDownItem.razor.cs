@@ -5,9 +5,7 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
-using BencodeNET.Torrents;
 using System.Security.Cryptography;
-using TinyPinyin;
 using CloudDriveWasm.Data;
 using Microsoft.JSInterop;
 

@@ -3,7 +3,6 @@ using Blazored.Modal.Services;
 using CloudDriveWasm.Client;
 using CloudDriveWasm.DataBase;
 using CloudDriveWasm.Pages;
-using CloudDriveWasm.Services;
 using CloudDriveWasm.Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

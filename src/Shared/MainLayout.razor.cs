@@ -4,8 +4,7 @@ using Microsoft.JSInterop;
 using Google.Protobuf;
 using CloudDriveWasm.Components;
 using BlazorWasmNavigationInterception;
-using CloudDriveWasm.Models;
-using CloudDrive2;
+using CloudDriveWasm.Client;
 
 namespace CloudDriveWasm.Shared
 {

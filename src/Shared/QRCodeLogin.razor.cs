@@ -1,12 +1,10 @@
 using CloudDriveWasm.Client;
 using CloudDriveWasm.Shared;
-using CloudPan189Api.Api;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Localization;
 using Microsoft.JSInterop;
 using static System.Net.Mime.MediaTypeNames;
-using CloudDriveWasm.Models;
 using CloudDriveWasm.DataBase;
 
 namespace CloudDriveWasm.Shared;

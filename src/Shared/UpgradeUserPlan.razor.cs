@@ -1,5 +1,3 @@
-using BlazorPagination;
-using CloudDriveGrpc;
 using CloudDriveWasm.Data;
 using CloudDriveWasm.Pages;
 using Blazored.Modal;

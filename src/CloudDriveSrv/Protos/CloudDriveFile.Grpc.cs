@@ -205,19 +205,19 @@ namespace CloudDriveSrv.Protos {
       // Activation code, plan activation and several backup, webhook and WebDAV RPCs take
       // StringValue. gRPC bodies must be messages, so the protobuf wrapper carries a single string
       // where no dedicated request type exists.
-      serviceBinder.AddMethod(__Method_CheckActivationCode, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::CloudDriveSrv.Protos.CheckActivationCodeResult>(serviceImpl.CheckActivationCode));
+      serviceBinder.AddMethod(__Method_CheckActivationCode, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::CloudDriveSrv.Protos.CheckActivationCodeResult>(serviceImpl.CheckActivationCode));
       // ActivatePlan returns JoinPlanResult, the same type JoinPlan returns.
-      serviceBinder.AddMethod(__Method_ActivatePlan, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::CloudDriveSrv.Protos.JoinPlanResult>(serviceImpl.ActivatePlan));
+      serviceBinder.AddMethod(__Method_ActivatePlan, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::CloudDriveSrv.Protos.JoinPlanResult>(serviceImpl.ActivatePlan));
       serviceBinder.AddMethod(__Method_CheckCouponCode, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.CheckCouponCodeRequest, global::CloudDriveSrv.Protos.CouponCodeResult>(serviceImpl.CheckCouponCode));
       // The referral code comes back as a StringValue wrapper, not the StringResult message other
       // RPCs here use.
-      serviceBinder.AddMethod(__Method_GetReferralCode, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::Google.Protobuf.WellKnownTypes.StringValue>(serviceImpl.GetReferralCode));
+      serviceBinder.AddMethod(__Method_GetReferralCode, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::CloudDriveSrv.Protos.StringValue>(serviceImpl.GetReferralCode));
       serviceBinder.AddMethod(__Method_BackupGetAll, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::CloudDriveSrv.Protos.BackupList>(serviceImpl.BackupGetAll));
       // A backup's status is requested by a StringValue key, not by the Backup message.
-      serviceBinder.AddMethod(__Method_BackupGetStatus, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::CloudDriveSrv.Protos.BackupStatus>(serviceImpl.BackupGetStatus));
+      serviceBinder.AddMethod(__Method_BackupGetStatus, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::CloudDriveSrv.Protos.BackupStatus>(serviceImpl.BackupGetStatus));
       // Adding and updating a backup both take the full Backup message.
       serviceBinder.AddMethod(__Method_BackupAdd, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.Backup, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupAdd));
-      serviceBinder.AddMethod(__Method_BackupRemove, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupRemove));
+      serviceBinder.AddMethod(__Method_BackupRemove, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupRemove));
       serviceBinder.AddMethod(__Method_BackupUpdate, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.Backup, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupUpdate));
       // Adding a destination, removing a destination, toggling the file-system watch and updating
       // strategies all take BackupModifyRequest. Changing that message touches all four.
@@ -228,7 +228,7 @@ namespace CloudDriveSrv.Protos {
       serviceBinder.AddMethod(__Method_BackupSetEnabled, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.BackupSetEnabledRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupSetEnabled));
       serviceBinder.AddMethod(__Method_BackupSetFileSystemWatchEnabled, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.BackupModifyRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupSetFileSystemWatchEnabled));
       serviceBinder.AddMethod(__Method_BackupUpdateStrategies, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.BackupModifyRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupUpdateStrategies));
-      serviceBinder.AddMethod(__Method_BackupRestartWalkingThrough, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupRestartWalkingThrough));
+      serviceBinder.AddMethod(__Method_BackupRestartWalkingThrough, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.BackupRestartWalkingThrough));
       serviceBinder.AddMethod(__Method_CanAddMoreBackups, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::CloudDriveSrv.Protos.FileOperationResult>(serviceImpl.CanAddMoreBackups));
       serviceBinder.AddMethod(__Method_GetMachineId, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::CloudDriveSrv.Protos.StringResult>(serviceImpl.GetMachineId));
       serviceBinder.AddMethod(__Method_GetOnlineDevices, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::CloudDriveSrv.Protos.OnlineDevices>(serviceImpl.GetOnlineDevices));
@@ -245,14 +245,14 @@ namespace CloudDriveSrv.Protos {
       // Adding and changing a webhook both take WebhookRequest. Removal identifies the webhook by
       // a StringValue.
       serviceBinder.AddMethod(__Method_AddWebhookConfig, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.WebhookRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.AddWebhookConfig));
-      serviceBinder.AddMethod(__Method_RemoveWebhookConfig, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.RemoveWebhookConfig));
+      serviceBinder.AddMethod(__Method_RemoveWebhookConfig, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.RemoveWebhookConfig));
       serviceBinder.AddMethod(__Method_ChangeWebhookConfig, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.WebhookRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.ChangeWebhookConfig));
       // Adding and modifying a WebDAV user use separate request types. Removal and lookup take a
       // StringValue.
       serviceBinder.AddMethod(__Method_AddDavUser, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.AddDavUserRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.AddDavUser));
-      serviceBinder.AddMethod(__Method_RemoveDavUser, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.RemoveDavUser));
+      serviceBinder.AddMethod(__Method_RemoveDavUser, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.RemoveDavUser));
       serviceBinder.AddMethod(__Method_ModifyDavUser, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.ModifyDavUserRequest, global::Google.Protobuf.WellKnownTypes.Empty>(serviceImpl.ModifyDavUser));
-      serviceBinder.AddMethod(__Method_GetDavUser, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.StringValue, global::CloudDriveSrv.Protos.DavUser>(serviceImpl.GetDavUser));
+      serviceBinder.AddMethod(__Method_GetDavUser, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::CloudDriveSrv.Protos.StringValue, global::CloudDriveSrv.Protos.DavUser>(serviceImpl.GetDavUser));
       serviceBinder.AddMethod(__Method_GetDavServerConfig, serviceImpl == null ? null : new grpc::UnaryServerMethod<global::Google.Protobuf.WellKnownTypes.Empty, global::CloudDriveSrv.Protos.DavServerConfig>(serviceImpl.GetDavServerConfig));
       // The setter takes ModifyDavServerConfigRequest, not the DavServerConfig that
       // GetDavServerConfig returns, so a fetched config cannot be sent back as is.

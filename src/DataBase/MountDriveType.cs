@@ -1,0 +1,8 @@
+namespace CloudDriveWasm.DataBase;
+
+public enum MountDriveType
+{
+    Local,
+    Network,
+    Sshfs
+}

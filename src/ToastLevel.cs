@@ -1,0 +1,10 @@
+namespace CloudDriveWasm
+{
+    public enum ToastLevel
+    {
+        Info,
+        Success,
+        Warning,
+        Error
+    }
+}
