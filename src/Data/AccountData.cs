@@ -87,12 +87,16 @@ namespace CloudDriveWasm.Data
     }
 
     /// <summary>
-    /// No validation attributes, so any checks on these fields must happen elsewhere.
+    /// Every field is required; NewPasswordAgian must equal NewPassword through Compare.
     /// </summary>
     public class ChangePasswordData
     {
+        [Required]
         public string? OldPassword { get; set; }
+        [Required]
         public string? NewPassword { get; set; }
+        [Required]
+        [Compare("NewPassword")]
         public string? NewPasswordAgian { get; set; }
     }
 

@@ -12,6 +12,7 @@ namespace CloudDriveWasm.Data
     {
         private CloudDriveService cloudDriveService;
         private RuntimeInfo runtimeInfo;
+        private UpdateResult updateResult;
         /// <summary>
         /// Private so callers cannot skip the initial async load of runtimeInfo.
         /// </summary>
@@ -29,9 +30,10 @@ namespace CloudDriveWasm.Data
 
         public async Task UpdateSystemStatus()
         {
-            // Only product, version, API version and OS info come from here; running figures are
-            // fetched live in GetRunningState.
+            // Product, version, API version, OS info and the last known update state come from
+            // here; running figures are fetched live in GetRunningState.
             runtimeInfo = await cloudDriveService.GetRuntimeInfo();
+            updateResult = await cloudDriveService.HasUpdate();
         }
 
         public override async Task<RunState> GetRunningState()
@@ -49,14 +51,14 @@ namespace CloudDriveWasm.Data
             };
         }
 
-        public override Task CheckUpdate()
+        public override async Task CheckUpdate()
         {
-            throw new NotImplementedException();
+            updateResult = await cloudDriveService.CheckUpdate();
         }
 
-        public override Task DoUpdate()
+        public override async Task DoUpdate()
         {
-            throw new NotImplementedException();
+            await cloudDriveService.DoUpdate();
         }
 
         public override async Task RestartService()
@@ -72,12 +74,10 @@ namespace CloudDriveWasm.Data
 
         public override string? OSInfo => runtimeInfo?.OsInfo;
 
-        /// <summary>
-        /// Always false, so callers relying on it never reach NewVersion, CheckUpdate or DoUpdate,
-        /// which throw.
-        /// </summary>
-        public override bool HasUpdate => false;
+        public override bool HasUpdate => updateResult?.HasUpdate ?? false;
 
-        public override Version NewVersion => throw new NotImplementedException();
+        public override Version NewVersion => Version.TryParse(updateResult?.NewVersion, out var v) ? v : null;
+
+        public override string UpdateDescription => updateResult?.Description;
     }
 }

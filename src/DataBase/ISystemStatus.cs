@@ -26,10 +26,12 @@ public abstract class SystemStatusBase
     public abstract Task<RunState> GetRunningState();
 
     /// <summary>
-    /// HasUpdate and NewVersion are assumed to hold values only after CheckUpdate has run.
+    /// HasUpdate, NewVersion and UpdateDescription hold the last update state read, refreshed by
+    /// CheckUpdate.
     /// </summary>
     public abstract bool HasUpdate { get; }
     public abstract Version NewVersion { get; }
+    public abstract string UpdateDescription { get; }
 
     public abstract Task CheckUpdate();
     public abstract Task DoUpdate();

@@ -136,10 +136,21 @@ namespace CloudDriveWasm.Pages
         }
 
         /// <summary>
-        /// Currently does nothing, so a valid submit leaves the dialog open with no request sent.
+        /// Sends the new e-mail with the password; the dialog closes on success and shows the
+        /// server's error otherwise.
         /// </summary>
         private async Task HandleValidSubmit()
         {
+            try
+            {
+                await cloudDriveService.ChangeEmail(changeEmailData.NewEmail, changeEmailData.Password);
+                Program.AccountStatusChanged = true;
+                await modal.CloseAsync();
+            }
+            catch (RpcException ex)
+            {
+                errMsg = Program.GetErrorMessage(ex);
+            }
         }
 
         /// <summary>

@@ -16,7 +16,9 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using SystemSettings = CloudDriveSrv.Protos.SystemSettings;
+using SystemSettings = CloudDriveWasm.Data.SystemSettings;
+using StringList = CloudDriveWasm.Shared.StringList;
+using LogLevel = CloudDriveSrv.Protos.LogLevel;
 
 namespace CloudDriveWasm.Pages;
 
@@ -1052,13 +1054,13 @@ public class SystemConfigs : ComponentBase, IDisposable
         };
 
     /// <summary>
-    /// Only the server is updated. The local settings copy keeps its previous value, so anything
-    /// that reads settings still sees the old value until the page loads again. A null value is
-    /// sent as an empty string.
+    /// The server is updated and the settings are read back from it, so the page shows what was
+    /// saved. A null value is sent as an empty string.
     /// </summary>
     private async Task OnDataChanged(string param, ChangeEventArgs args)
     {
         await cloudDriveService!.SetSystemSetting(param, args.Value?.ToString() ?? "");
+        settings = await cloudDriveService!.GetSystemSettings();
     }
 
     private async Task MembershipPageClicked()

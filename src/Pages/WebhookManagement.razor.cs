@@ -165,8 +165,8 @@ namespace CloudDriveWasm.Pages
         private async Task SaveWebhook()
         {
             // Only new entries are checked, because in edit mode the name comes from the existing
-            // entry. A name of only whitespace passes this check.
-            if (!isEditMode && string.IsNullOrEmpty(currentFileName))
+            // entry. A name of only whitespace counts as empty.
+            if (!isEditMode && string.IsNullOrWhiteSpace(currentFileName))
             {
                 await JsRuntime.InvokeVoidAsync("alert", "File name cannot be empty.");
                 return;

@@ -48,9 +48,8 @@ public class AppTestContext : BunitContext
         return Render<CascadingBlazoredModal>(p => p.Add(m => m.ChildContent, (RenderFragment)(b =>
         {
             b.OpenComponent<TComponent>(0);
-            int seq = 1;
             foreach (var (name, value) in parameters)
-                b.AddAttribute(seq++, name, value);
+                b.AddAttribute(1, name, value);
             b.CloseComponent();
         })));
     }

@@ -5,6 +5,10 @@ using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.Extensions.DependencyInjection;
 
+// The app keeps its session in statics (Program.AccountStatus, Program.MainLayout), as a browser tab
+// does, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CloudDriveWasm.Tests;
 
 /// <summary>

@@ -85,7 +85,7 @@ namespace CloudDriveServer.Services
             // Only the account the daemon is signed in to gets tokens.
             if (state.BoundAccount != account)
                 throw Error(StatusCode.Unauthenticated, "invalid user name or password");
-            var device = state.AddDevice(account, context.RequestHeaders.GetValue("user-agent") ?? "unknown", context.Peer);
+            var device = state.AddDevice(account, context.RequestHeaders.GetValue("user-agent") ?? "unknown", context.GetHttpContext().Connection.RemoteIpAddress?.ToString());
             return Task.FromResult(new JWTToken { Token = device.Token });
         }
 
@@ -281,18 +281,19 @@ namespace CloudDriveServer.Services
         {
             User(context);
             var process = Process.GetCurrentProcess();
-            var uptime = DateTime.UtcNow - state.StartTime;
+            var processTime = DateTime.UtcNow - state.StartTime;
             return Task.FromResult(new RunInfo
             {
-                CpuUsage = process.TotalProcessorTime.TotalSeconds / Math.Max(1, uptime.TotalSeconds) / Environment.ProcessorCount * 100,
+                CpuUsage = process.TotalProcessorTime.TotalSeconds / Math.Max(1, processTime.TotalSeconds) / Environment.ProcessorCount * 100,
                 MemUsageKB = (ulong)(process.WorkingSet64 / 1024),
-                Uptime = (ulong)uptime.TotalSeconds
+                Uptime = (ulong)(DateTime.UtcNow - state.RunningSince).TotalSeconds
             });
         }
 
         public override Task<Empty> RestartService(Empty request, ServerCallContext context)
         {
             User(context);
+            state.Restart();
             return Task.FromResult(new Empty());
         }
 
@@ -340,7 +341,7 @@ namespace CloudDriveServer.Services
 
         public override async Task PushMessage(Empty request, IServerStreamWriter<CloudDrivePushMessage> responseStream, ServerCallContext context)
         {
-            User(context);
+            var device = Device(context);
             var (reader, subscription) = state.Subscribe();
             using (subscription)
             {
@@ -359,8 +360,26 @@ namespace CloudDriveServer.Services
                 });
                 try
                 {
-                    await foreach (var message in reader.ReadAllAsync(context.CancellationToken))
-                        await responseStream.WriteAsync(message);
+                    // A device signed out elsewhere (KickoutDevice, Logout, ResetAccount) is told to leave.
+                    while (state.FindDevice(device.Token) != null)
+                    {
+                        using var tick = CancellationTokenSource.CreateLinkedTokenSource(context.CancellationToken);
+                        tick.CancelAfter(1000);
+                        try
+                        {
+                            if (await reader.WaitToReadAsync(tick.Token))
+                                while (reader.TryRead(out var message))
+                                    await responseStream.WriteAsync(message);
+                        }
+                        catch (OperationCanceledException) when (!context.CancellationToken.IsCancellationRequested)
+                        {
+                        }
+                    }
+                    await responseStream.WriteAsync(new CloudDrivePushMessage
+                    {
+                        MessageType = CloudDrivePushMessage.Types.MessageType.ForceExit,
+                        ExitedMessage = new ExitedMessage { ExitReason = "signed_out", Message = "This device has been signed out" }
+                    });
                 }
                 catch (OperationCanceledException)
                 {
