@@ -9,8 +9,6 @@ namespace CloudDriveWasm.Data
     /// </summary>
     public class UploadManager:CloudDriveFileUploadManagerBase
     {
-public override Task ClearFatalTasks()=>null;//TMPX
-
         /// <summary>
         /// Never assigned in this class, so GlobalBPS always reports 0; the live rate comes back in
         /// the paged GetUploadTasks tuple instead.
@@ -39,6 +37,16 @@ public override Task ClearFatalTasks()=>null;//TMPX
         public override async Task CancelTasks(List<string> keys)
         {
             await cloudDriveService.CancelUploadTasks(keys);
+        }
+
+        /// <summary>
+        /// The service has no call of its own for this: the failed tasks are found in the full list
+        /// and cancelled by key.
+        /// </summary>
+        public override async Task ClearFatalTasks()
+        {
+            var tasks = await GetUploadTasks("");
+            await cloudDriveService.CancelUploadTasks(tasks.Where(x => x.Status.Contains("FatalError")).Select(x => x.FullPathName).ToList());
         }
 
         public override async Task<List<CloudDriveFileUploadInfo>> GetUploadTasks(string filter)

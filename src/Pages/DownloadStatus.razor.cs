@@ -23,7 +23,7 @@ namespace CloudDriveWasm.Pages
     /// Panel showing the download manager's overall speed and one row per file with its size,
     /// buffer memory, processes, thread count, last error and, optionally, debug text.
     /// </summary>
-    public class DownloadStatus : ComponentBase
+    public class DownloadStatus : ComponentBase, IDisposable
     {
         [Parameter]
         public CloudDriveFileDownloadManagerBase DownloadManager { get; set; }

@@ -35,7 +35,8 @@ namespace CloudDriveServer
                     return Results.NotFound();
                 var name = Path.GetFileName(local);
                 var inline = string.Equals(preview, "True", StringComparison.OrdinalIgnoreCase);
-                return Results.File(local, contentTypes.TryGetContentType(name, out var type) ? type : "application/octet-stream",
+                var file = state.Tasks.TrackDownload(path, File.OpenRead(local), context.Connection.RemoteIpAddress + " " + context.Request.Headers.UserAgent);
+                return Results.File(file, contentTypes.TryGetContentType(name, out var type) ? type : "application/octet-stream",
                     inline ? null : name, enableRangeProcessing: true);
             });
         }

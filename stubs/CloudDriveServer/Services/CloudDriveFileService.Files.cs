@@ -266,7 +266,8 @@ namespace CloudDriveServer.Services
 
         /// <summary>
         /// Moves (or copies) each item into the folder; an item with the name of one already there
-        /// is dealt with by the policy (copies get a new name).
+        /// is dealt with by the policy (copies get a new name). A copy into another cloud runs as a
+        /// copy task.
         /// </summary>
         void Transfer(IEnumerable<string> paths, string destPath, MoveFileRequest.Types.ConflictPolicy policy, bool copy)
         {
@@ -288,7 +289,9 @@ namespace CloudDriveServer.Services
                     else
                         DeleteLocal(target);
                 }
-                if (copy)
+                if (copy && Segments(p)[0] != Segments(destPath)[0])
+                    state.Tasks.StartCopy(Normalize(p), item.FullName, Normalize(destPath), target);
+                else if (copy)
                     CopyLocal(item.FullName, target);
                 else
                     MoveLocal(item.FullName, target);
@@ -365,6 +368,7 @@ namespace CloudDriveServer.Services
             File.Create(local).Dispose();
             var handle = (ulong)Interlocked.Increment(ref lastHandle);
             uploads[handle] = local;
+            state.Tasks.TrackUpload(handle, Child(request.ParentPath, request.FileName));
             return Task.FromResult(new CreateFileResult { FileHandle = handle });
         }
 
@@ -374,11 +378,12 @@ namespace CloudDriveServer.Services
             User(context);
             if (!uploads.TryGetValue(request.FileHandle, out var local))
                 throw Error(StatusCode.NotFound, "Invalid file handle");
-            using (var stream = new FileStream(local, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+            await UploadChunk(request, async () =>
             {
+                using var stream = new FileStream(local, FileMode.Open, FileAccess.Write, FileShare.ReadWrite);
                 stream.Seek((long)request.StartPos, SeekOrigin.Begin);
                 await stream.WriteAsync(request.Buffer.Memory, context.CancellationToken);
-            }
+            }, context.CancellationToken);
             if (request.CloseFile)
                 uploads.TryRemove(request.FileHandle, out _);
             return new WriteFileResult();
@@ -388,6 +393,7 @@ namespace CloudDriveServer.Services
         {
             User(context);
             var closed = uploads.TryRemove(request.FileHandle, out _);
+            state.Tasks.EndUpload(request.FileHandle);
             return Task.FromResult(new FileOperationResult { Success = closed, ErrorMessage = closed ? "" : "Invalid file handle" });
         }
 
