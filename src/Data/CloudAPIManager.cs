@@ -6,14 +6,6 @@ namespace CloudDriveWasm.Data
 {
     public class CloudAPIManager : CloudDriveCloudAPIManagerBase
     {
-public override Task Login115QR(QRCodeLogin loginwindow, CancellationToken token)=>null;//TMPX
-public override Task Login189QR(QRCodeLogin loginwindow, CancellationToken token)=>null;//TMPX
-public override Task LoginAliyunDriveQR(QRCodeLogin loginwindow, CancellationToken token)=>null;//TMPX
-public override Task<bool> LoginCloud189PC(string username, string password, CancellationToken token)=>null;//TMPX
-public override Task<bool> AddLocalFolder(string localPath, string folderName = null)=>null;//TMPX
-public override Task<bool> LoadLocalFolder()=>null;//TMPX
-public override Task<bool> RemoveLocalFolder(string folderName)=>null;//TMPX
-
         private CloudDriveService cloudDriveService;
 
         public CloudAPIManager(CloudDriveService cloudDriveService)
@@ -60,6 +52,55 @@ public override Task<bool> RemoveLocalFolder(string folderName)=>null;//TMPX
         public override async Task<bool> RemoveCloudAPI(string cloudname, string username)
         {
             return await cloudDriveService.RemoveCloudAPI(cloudname, username);
+        }
+
+        /// <summary>
+        /// The QR logins run the service's QR stream for the window's CloudName; the window shows
+        /// its messages.
+        /// </summary>
+        public override async Task Login115QR(QRCodeLogin loginwindow, CancellationToken token)
+        {
+            await cloudDriveService.QRLogin(loginwindow);
+        }
+
+        public override async Task Login189QR(QRCodeLogin loginwindow, CancellationToken token)
+        {
+            await cloudDriveService.QRLoginCloud189(loginwindow);
+        }
+
+        public override async Task LoginAliyunDriveQR(QRCodeLogin loginwindow, CancellationToken token)
+        {
+            await cloudDriveService.QRLogin(loginwindow);
+        }
+
+        /// <summary>
+        /// The service has no call for a user name and password login to Cloud189.
+        /// </summary>
+        public override Task<bool> LoginCloud189PC(string username, string password, CancellationToken token)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// The service's call takes the path only, so folderName is not passed on.
+        /// </summary>
+        public override async Task<bool> AddLocalFolder(string localPath, string folderName = null)
+        {
+            await cloudDriveService.AddLocalFolder(localPath);
+            return true;
+        }
+
+        /// <summary>
+        /// The service has no calls for loading or removing local folders.
+        /// </summary>
+        public override Task<bool> LoadLocalFolder()
+        {
+            throw new NotSupportedException();
+        }
+
+        public override Task<bool> RemoveLocalFolder(string folderName)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -7,10 +7,6 @@ namespace CloudDriveWasm.Data
 {
     public class LocalFileManager : LocalFileManagerBase
     {
-public override Task<string> Rename(string path, string newName)=>null;//TMPX
-public override Task<string> CreateFolder(string parentPath, string folderName)=>null;//TMPX
-
-
         private CloudDriveService cloudDriveService;
 
         public LocalFileManager(CloudDriveService cloudDriveService)
@@ -43,6 +39,19 @@ public override Task<string> CreateFolder(string parentPath, string folderName)=
             var x = await cloudDriveService.LocalGetSubFiles("/", true, loadCloudDirve, loadUnavailableDrive);
 
             return x;
+        }
+
+        /// <summary>
+        /// The service has no calls for renaming or creating local folders.
+        /// </summary>
+        public override Task<string> Rename(string path, string newName)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override Task<string> CreateFolder(string parentPath, string folderName)
+        {
+            throw new NotSupportedException();
         }
     }
 

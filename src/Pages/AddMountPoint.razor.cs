@@ -298,9 +298,19 @@ namespace CloudDriveWasm.Pages
                     builder.AddContent(145, L["MountDriveType"]);
                     builder.CloseElement();
                 }
-                builder.OpenElement(146, "th");
-                builder.AddContent(147, L["Permissions"]);
-                builder.CloseElement();
+                // The header cells follow the same rule as the row cells below.
+                if (!hasDriveLetters)
+                {
+                    builder.OpenElement(214, "th");
+                    builder.AddContent(215, L["Uid"]);
+                    builder.CloseElement();
+                    builder.OpenElement(216, "th");
+                    builder.AddContent(217, L["Gid"]);
+                    builder.CloseElement();
+                    builder.OpenElement(146, "th");
+                    builder.AddContent(147, L["Permissions"]);
+                    builder.CloseElement();
+                }
                 builder.OpenElement(149, "th");
                 builder.AddContent(150, L["ReadOnly"]);
                 builder.CloseElement();

@@ -94,13 +94,20 @@ namespace CloudDriveWasm.Pages
             
             // Success raises OnLoginComplete(true); failure only shows a message, and the token
             // box keeps its text for another try.
-            if(await APIManager.LoginAliyunDriveRefreshToken(refreshToken,UseOpenAPI,CancellationToken.None))
+            try
             {
-                await OnLoginComplete.InvokeAsync(true);
+                if(await APIManager.LoginAliyunDriveRefreshToken(refreshToken,UseOpenAPI,CancellationToken.None))
+                {
+                    await OnLoginComplete.InvokeAsync(true);
+                }
+                else
+                {
+                    refreshTokenMsg = L["Error login"];
+                }
             }
-            else
+            catch (Grpc.Core.RpcException ex)
             {
-                refreshTokenMsg = L["Error login"];
+                refreshTokenMsg = Program.GetErrorMessage(ex);
             }
         }
 

@@ -6,6 +6,7 @@ using CloudDriveWasm.DataBase;
 using Microsoft.AspNetCore.Components.Forms;
 using CloudDriveWasm.Client;
 using CloudDriveWasm.Data;
+using System.ComponentModel.DataAnnotations;
 
 namespace CloudDriveWasm.Pages
 {
@@ -114,5 +115,18 @@ namespace CloudDriveWasm.Pages
                 msg = ex.Message;
             }
         }
+    }
+
+    /// <summary>
+    /// The refresh-token form of the Google Drive login; all three fields are needed.
+    /// </summary>
+    public class GoogleDriveRefreshLoginData
+    {
+        [Required]
+        public string ClientId { get; set; }
+        [Required]
+        public string ClientSecret { get; set; }
+        [Required]
+        public string RefreshToken { get; set; }
     }
 }

@@ -263,9 +263,7 @@ namespace CloudDriveWasm.Pages
         {
             if (mi.IsMounted)
             {
-                // UnMount is not awaited, so the refetch below can run before the unmount has
-                // finished and still report the point as mounted.
-                MountDataManager.UnMount(mi);
+                await MountDataManager.UnMount(mi);
             }
             else
             {
@@ -278,9 +276,7 @@ namespace CloudDriveWasm.Pages
 
         private async Task OnDeleteButtonClicked(MountInfo mi)
         {
-            // RemoveMountInfo is not awaited either. The refetch right after it may still contain
-            // the deleted row.
-            MountDataManager.RemoveMountInfo(mi);
+            await MountDataManager.RemoveMountInfo(mi);
             mountInfos = await MountDataManager.GetMountInfos();
         }
 
