@@ -207,7 +207,7 @@ namespace CloudDriveWasm.Pages
                 return;
             }
             // A null result replaces the old value too, and that hides the usage bar.
-            this.spaceInfo = await CurrentItem.GetSpaceInfo(force);
+            this.spaceInfo = await CurrentItem.GetSpaceInfo(force, token);
             await InvokeAsync(() => StateHasChanged());
         }
 
@@ -225,7 +225,7 @@ namespace CloudDriveWasm.Pages
         {
             // The parent folder comes from Path.GetDirectoryName, and backslashes are turned into
             // '/' before it goes to ChangeLocation. The item's name is passed along with it.
-            var dir = Path.GetDirectoryName(await CurrentItem.GetOriginalPath()).Replace('\\', '/');
+            var dir = Path.GetDirectoryName(await CurrentItem.GetOriginalPath(CancellationToken.None)).Replace('\\', '/');
             await this.FileBrowser.ChangeLocation(dir, CurrentItem.Name); 
         }
 
@@ -239,7 +239,7 @@ namespace CloudDriveWasm.Pages
             var userName = CurrentItem.CloudAPI.UserName.Length > 16 ? CurrentItem.CloudAPI.UserName.Substring(0, 3) + "***" +
                     CurrentItem.CloudAPI.UserName.Substring(CurrentItem.CloudAPI.UserName.Length - 3) : CurrentItem.CloudAPI.UserName;
 
-            var resultModal = await modal.Show<CloudAPIConfig>($"{L["CloudAPI Config"]} {CurrentItem.CloudAPI.Name}({userName})",
+            var resultModal = await modal.Show<CloudDriveWasm.Client.Pages.CloudAPIConfig>($"{L["CloudAPI Config"]} {CurrentItem.CloudAPI.Name}({userName})",
                 parameters, BlazoredModalData.GetModalOptions(false, false, false, Blazored.Modal.ModalSize.Automatic)).Result;
         }
 
@@ -353,7 +353,7 @@ namespace CloudDriveWasm.Pages
             {
                 var parameters = new Blazored.Modal.ModalParameters();
                 parameters.Add("CloudName", CurrentItem.CloudAPI.Name);
-                var resultModal = await modal.Show<AliyunDrivePromotion>("促销活动",
+                var resultModal = await modal.Show<Promotions>("促销活动",
                     parameters, BlazoredModalData.GetModalOptions(false, true, false, Blazored.Modal.ModalSize.Automatic)).Result;
             }
             else

@@ -71,7 +71,7 @@ namespace CloudDriveWasm.Pages
                     builder.AddAttribute(17, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, UnMountFolder));
                     builder.CloseElement();
                 }
-                // Rename, Delete and Share are left out entirely in a read-only browser. Because
+                // Rename and Delete are left out entirely in a read-only browser. Because
                 // this block only runs when ReadOnly is false, the disabled attributes inside it
                 // always come out false.
                 if (!FileBrowser.ReadOnly)
@@ -91,12 +91,6 @@ namespace CloudDriveWasm.Pages
                     builder.AddAttribute(27, "class", "btn left-btn fa fa-trash-alt");
                     builder.AddAttribute(28, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Delete));
                     builder.AddAttribute(29, "disabled", FileBrowser.ReadOnly);
-                    builder.CloseElement();
-                    builder.AddMarkupContent(30, "\n                ");
-                    builder.OpenElement(31, "button");
-                    builder.AddAttribute(32, "title", "Share");
-                    builder.AddAttribute(33, "class", "btn left-btn fa fa-share-alt");
-                    builder.AddAttribute(34, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Share));
                     builder.CloseElement();
                 }
                 builder.CloseElement();
@@ -146,21 +140,6 @@ namespace CloudDriveWasm.Pages
         private async Task DownloadFile()
         {
             await browserService.OpenUrlInNewTab(FileBrowser.DownloadFileURL(TheFile));
-        }
-
-        /// <summary>
-        /// Opens the share dialog with a one-item list, because AddShare takes a collection of
-        /// items. The dialog is not awaited, so this method returns as soon as the modal is shown.
-        /// </summary>
-        private void Share()
-        {
-            List<SelectableItemBase> files = new List<SelectableItemBase> { TheFile };
-
-            ModalParameters parameters = new ModalParameters();
-            parameters.Add(nameof(AddShare.Items), files);
-
-            var messageForm = modal.Show<AddShare>("Add sharelink", parameters,
-                BlazoredModalData.GetModalOptions(false, false, false));
         }
 
         private string FileNameClass

@@ -182,9 +182,9 @@ namespace CloudDriveWasm.Pages
 
         public async Task<IEnumerable<FolderTree>> LoadChildNodes(FolderTree parent)
         {
-            // The browser's current directory already has its sorted sub-files loaded, so they are
-            // reused here. Any other folder loads its own children.
-            if (parent.Item == FileBrowser.currentDir)
+            // The browser's current directory reuses its sorted sub-files once they are loaded. Any
+            // other folder, or the current one before its list arrives, loads its own children.
+            if (FileBrowser != null && parent.Item == FileBrowser.currentDir && FileBrowser.orderedSubFiles != null)
             {
                 return  parent.LoadChildrenFromList(FileBrowser.orderedSubFiles);
             }
@@ -238,7 +238,7 @@ namespace CloudDriveWasm.Pages
 
         public string DragOverString(FolderTree node)
         {
-            return FileBrowser.DragOver(node.Item);
+            return FileBrowser?.DragOver(node.Item) ?? string.Empty;
         }
 
     }

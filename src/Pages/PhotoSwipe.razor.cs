@@ -119,6 +119,7 @@ namespace CloudDriveWasm.Pages
                 {
                     __builder2.OpenComponent<CloudDriveWasm.Pages.FileProperties>(34);
                     __builder2.AddAttribute(35, "InitialItem", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<CloudDriveWasm.DataBase.SelectableItemBase>(currentItem));
+                    __builder2.AddAttribute(37, "CurrentDir", this.FileBrowser.currentDir);
                     __builder2.AddComponentReferenceCapture(36, (__value) => {
                         filePropertiesRef = (CloudDriveWasm.Pages.FileProperties)__value;
                     }

@@ -152,6 +152,7 @@ namespace CloudDriveWasm.Shared.TreeView
                 try
                 {
                     LoadErrorMessage = null;
+                    await Tree.LoadChildNodesCallback(Node);
                 }
                 catch (Exception ex)
                 {

@@ -293,13 +293,17 @@
         if (previewContent) previewContent.classList.toggle('zoom-view', value);
     };
 
-    // Drop of text files: each file's name and text go to the named .NET method.
+    // Drop of files: each file's name and content (base64, so any file survives) go to the named .NET method.
     window.monitorDropFile = function (dotnetRef, element, callbackFuncName) {
         element.addEventListener('dragover', function (e) { e.preventDefault(); });
         element.addEventListener('drop', function (e) {
             e.preventDefault();
             Array.prototype.forEach.call(e.dataTransfer.files, function (file) {
-                file.text().then(function (text) { dotnetRef.invokeMethodAsync(callbackFuncName, file.name, text); });
+                var reader = new FileReader();
+                reader.onload = function () {
+                    dotnetRef.invokeMethodAsync(callbackFuncName, file.name, reader.result.substring(reader.result.indexOf(',') + 1));
+                };
+                reader.readAsDataURL(file);
             });
         });
     };

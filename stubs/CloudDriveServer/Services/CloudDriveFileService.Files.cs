@@ -168,6 +168,7 @@ namespace CloudDriveServer.Services
             if (inCloud && isDirectory)
                 file.DetailProperties = new FileDetailProperties { OriginalPath = file.FullPathName };
             AddDetails(file);
+            AddFileExtras(file);
             return file;
         }
 
@@ -233,7 +234,9 @@ namespace CloudDriveServer.Services
             var local = LocalPath(state, path);
             if (LocalExists(local))
                 throw Error(StatusCode.AlreadyExists, "A file or folder with that name exists: " + path);
-            return new CreateFolderResult { FolderCreated = Describe(path, Directory.CreateDirectory(local)) };
+            var created = new CreateFolderResult { FolderCreated = Describe(path, Directory.CreateDirectory(local)) };
+            state.FolderChanged(Normalize(parentPath));
+            return created;
         }
 
         public override Task<CreateFolderResult> CreateFolder(CreateFolderRequest request, ServerCallContext context)
@@ -242,11 +245,13 @@ namespace CloudDriveServer.Services
             return Task.FromResult(NewFolder(request.ParentPath, request.FolderName));
         }
 
-        /// <summary>The stand-in encrypts nothing: the folder is a plain one and the password is not kept.</summary>
+        /// <summary>The stand-in encrypts nothing: the folder is a plain one, kept with its password for unlocking.</summary>
         public override Task<CreateFolderResult> CreateEncryptedFolder(CreateEncryptedFolderRequest request, ServerCallContext context)
         {
             User(context);
-            return Task.FromResult(NewFolder(request.ParentPath, request.FolderName));
+            var result = NewFolder(request.ParentPath, request.FolderName);
+            state.AddEncrypted(result.FolderCreated.FullPathName, request.Password);
+            return Task.FromResult(result);
         }
 
         public override Task<FileOperationResult> RenameFile(RenameFileRequest request, ServerCallContext context)
@@ -261,6 +266,7 @@ namespace CloudDriveServer.Services
             if (LocalExists(target) && !string.Equals(target, item.FullName, StringComparison.OrdinalIgnoreCase))
                 throw Error(StatusCode.AlreadyExists, "A file or folder with that name exists: " + request.NewName);
             MoveLocal(item.FullName, target);
+            state.FolderChanged(Parent(path));
             return Task.FromResult(new FileOperationResult { Success = true });
         }
 
@@ -296,6 +302,8 @@ namespace CloudDriveServer.Services
                 else
                     MoveLocal(item.FullName, target);
             }
+            foreach (var changed in paths.Select(Parent).Append(Normalize(destPath)).Distinct())
+                state.FolderChanged(changed);
         }
 
         public override Task<FileOperationResult> MoveFile(MoveFileRequest request, ServerCallContext context)
@@ -320,11 +328,13 @@ namespace CloudDriveServer.Services
             if (permanently)
             {
                 DeleteLocal(item.FullName);
+                state.FolderChanged(Parent(path));
                 return;
             }
             var bin = RecycleFolder(state, Segments(path)[0]);
             Directory.CreateDirectory(bin);
             MoveLocal(item.FullName, UniqueLocal(Path.Combine(bin, item.Name)));
+            state.FolderChanged(Parent(path));
         }
 
         public override Task<FileOperationResult> DeleteFile(FileRequest request, ServerCallContext context)
@@ -366,6 +376,7 @@ namespace CloudDriveServer.Services
             if (Directory.Exists(local))
                 throw Error(StatusCode.AlreadyExists, "A folder with that name exists: " + request.FileName);
             File.Create(local).Dispose();
+            state.FolderChanged(Normalize(request.ParentPath));
             var handle = (ulong)Interlocked.Increment(ref lastHandle);
             uploads[handle] = local;
             state.Tasks.TrackUpload(handle, Child(request.ParentPath, request.FileName));
