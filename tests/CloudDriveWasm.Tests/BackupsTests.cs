@@ -148,7 +148,7 @@ public class BackupsTests : IClassFixture<StandInFixture>
 
         cut.Find("button[title='Stop Backup']").Click();
         cut.WaitForAssertion(() => Assert.NotNull(cut.Find("button[title='Start Backup']")));
-        Assert.Equal(BackupStatus.Types.Status.Disabled, (await ctx.Service.BackupGetStatus(cloud + "/Src")).Status);
+        await WaitFor(() => ctx.Service.BackupGetStatus(cloud + "/Src").Result.Status == BackupStatus.Types.Status.Disabled);
         File.WriteAllText(Local(cloud + "/Src/c.txt"), "c");
         await Task.Delay(1000);
         Assert.False(File.Exists(Local(cloud + "/Dest/c.txt")));
@@ -201,6 +201,7 @@ public class BackupsTests : IClassFixture<StandInFixture>
         cut.Find("input[placeholder='e.g. tmp,swp,crdownload']").Change("txt");
         Button(cut, "Apply").Click();
         cut.WaitForAssertion(() => Assert.Contains("File Filter Rules", cut.Markup));
+        await WaitFor(() => ctx.Service.BackupGetAll().Result.Single().Backup.FileBackupRules.Count == 1);
         File.WriteAllText(Local(cloud + "/Src/c.txt"), "c");
         File.WriteAllText(Local(cloud + "/Src/d.jpg"), "d");
 

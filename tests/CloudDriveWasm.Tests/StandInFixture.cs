@@ -32,8 +32,8 @@ public sealed class StandInFixture : IAsyncLifetime
     {
         await App.StopAsync();
         await App.DisposeAsync();
-        if (Directory.Exists(StorageRoot))
-            Directory.Delete(StorageRoot, true);
+        // A background task of the stand-in (a backup, a copy) may still be writing in it.
+        try { Directory.Delete(StorageRoot, true); } catch (IOException) { }
     }
 
     /// <summary>Registers a new account and signs the service in the way the Login page does.</summary>
