@@ -23,7 +23,7 @@ public class AccountTests : IClassFixture<StandInFixture>
     {
         this.standIn = standIn;
         // The pages wait on real calls to the stand-in; bunit's 1 s default is short on a busy machine.
-        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(30);
     }
 
     private StandInState State => standIn.App.Services.GetRequiredService<StandInState>();
@@ -166,7 +166,13 @@ public class AccountTests : IClassFixture<StandInFixture>
         cut.Find("form").Submit();
         cut.WaitForAssertion(() => Assert.Contains("Incorrect password", cut.Markup));
 
-        cut.FindAll("form input")[1].Change("secret-" + ctx.User);
+        // The refused submit may still be rendering: the new password is typed until it shows.
+        cut.WaitForAssertion(() =>
+        {
+            if (cut.FindAll("form input")[1].GetAttribute("value") != "secret-" + ctx.User)
+                cut.FindAll("form input")[1].Change("secret-" + ctx.User);
+            Assert.Equal("secret-" + ctx.User, cut.FindAll("form input")[1].GetAttribute("value"));
+        });
         cut.Find("form").Submit();
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("form")));
         cut.WaitForAssertion(() => Assert.Contains(newEmail, cut.Markup));

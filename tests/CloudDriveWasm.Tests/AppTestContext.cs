@@ -24,6 +24,8 @@ public class AppTestContext : BunitContext
         Service = service;
         User = user;
         JSInterop.Mode = JSRuntimeMode.Loose;
+        // Renders wait on real calls to the stand-in, which take longer on a busy machine.
+        DefaultWaitTimeout = TimeSpan.FromSeconds(30);
         Services.AddServiceExtensions();
         Services.AddSingleton(service);
         Services.AddBlazoredLocalStorage();

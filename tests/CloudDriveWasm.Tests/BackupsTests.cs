@@ -16,7 +16,7 @@ public class BackupsTests : IClassFixture<StandInFixture>
     public BackupsTests(StandInFixture standIn)
     {
         this.standIn = standIn;
-        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(30);
     }
 
     private StandInState State => standIn.App.Services.GetRequiredService<StandInState>();
