@@ -44,6 +44,17 @@ public class ShellTests : IClassFixture<StandInFixture>
         return ctx.Render<CascadingBlazoredModal>(p => p.AddChildContent<MainLayout>(l => l.Add(m => m.Body, body ?? (b => { }))));
     }
 
+    /// <summary>Types into a field until it shows the value: a render still on its way may reset it.</summary>
+    private static void Type(IRenderedComponent<CascadingBlazoredModal> host, string selector, int index, string value)
+    {
+        host.WaitForAssertion(() =>
+        {
+            if (host.FindAll(selector)[index].GetAttribute("value") != value)
+                host.FindAll(selector)[index].Change(value);
+            Assert.Equal(value, host.FindAll(selector)[index].GetAttribute("value"));
+        });
+    }
+
     [Fact]
     public async Task RegisterOnTheLoginPageThenSignInGivesAWorkingToken()
     {
@@ -71,13 +82,12 @@ public class ShellTests : IClassFixture<StandInFixture>
     [Fact]
     public async Task WrongPasswordOnTheLoginPageShowsTheErrorAndKeepsTheDialog()
     {
-        var (_, user, _) = await standIn.SignIn();
+        var (bound, user, _) = await standIn.SignIn();
+        await bound.Logout(true);
         using var ctx = new AppTestContext(new CloudDriveService(), user);
         var (host, result) = await ShowLogin(ctx, standIn.Url);
 
-        // The daemon is bound to this account, so the page asks for its password only.
-        host.WaitForAssertion(() => Assert.Contains("Current Username", host.Markup), TimeSpan.FromSeconds(30));
-        host.Find("input[type=password]").Change("wrong");
+        host.WaitForElement("input[type=password]").Change("wrong");
         host.FindAll("input")[0].Change(user);
         host.Find("form").Submit();
 
@@ -98,9 +108,9 @@ public class ShellTests : IClassFixture<StandInFixture>
         host.WaitForAssertion(() => Assert.Contains("reset code", host.Markup), TimeSpan.FromSeconds(30));
         // The reset e-mail is a stand-in: the test takes a fresh code from it instead of a mailbox.
         var code = State.NewResetCode(State.FindAccount(user));
-        host.Find("form input:not([type])").Change(code);
-        host.FindAll("form input[type=password]")[0].Change("new-pass");
-        host.FindAll("form input[type=password]")[1].Change("new-pass");
+        Type(host, "form input:not([type])", 0, code);
+        Type(host, "form input[type=password]", 0, "new-pass");
+        Type(host, "form input[type=password]", 1, "new-pass");
         host.Find("form").Submit();
         host.WaitForComponent<ConfirmPrompt>().Find("button.btn-primary").Click();
 
