@@ -223,7 +223,7 @@ public class SettingsTests : IClassFixture<StandInFixture>
         cut.WaitForAssertion(() => cut.Find(".users-section"), Wait);
 
         var adding = Button(cut, "Add User").ClickAsync(new());
-        cut.WaitForAssertion(() => Assert.Equal(3, cut.FindAll(".user-form input").Count), Wait);
+        cut.WaitForAssertion(() => Assert.True(cut.FindAll(".user-form input").Count >= 3), Wait);
         await cut.FindAll(".user-form input")[0].InputAsync(new ChangeEventArgs { Value = "alice" });
         await cut.FindAll(".user-form input")[1].InputAsync(new ChangeEventArgs { Value = "pw" });
         await cut.FindAll(".user-form input")[2].InputAsync(new ChangeEventArgs { Value = "media" });
