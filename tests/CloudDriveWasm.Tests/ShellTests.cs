@@ -87,8 +87,9 @@ public class ShellTests : IClassFixture<StandInFixture>
         using var ctx = new AppTestContext(new CloudDriveService(), user);
         var (host, result) = await ShowLogin(ctx, standIn.Url);
 
-        host.WaitForElement("input[type=password]").Change("wrong");
-        host.FindAll("input")[0].Change(user);
+        host.WaitForElement("input[type=password]");
+        Type(host, "input[type=password]", 0, "wrong");
+        Type(host, "input", 0, user);
         host.Find("form").Submit();
 
         host.WaitForAssertion(() => Assert.Contains("invalid user name or password", host.Markup), TimeSpan.FromSeconds(30));
