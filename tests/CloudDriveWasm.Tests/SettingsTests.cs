@@ -234,6 +234,7 @@ public class SettingsTests : IClassFixture<StandInFixture>
         cut.WaitForAssertion(() => Assert.Equal("alice", cut.Find(".user-name").TextContent), Wait);
 
         var editing = cut.Find("button[title='Edit User']").ClickAsync(new());
+        cut.WaitForAssertion(() => Assert.True(cut.FindAll(".user-form input").Count >= 3), Wait);
         await cut.FindAll(".user-form input")[2].InputAsync(new ChangeEventArgs { Value = "/music" });
         await Change(cut, "#readOnlySwitch", true);
         await cut.Find(".modal-footer .btn-primary").ClickAsync(new());
