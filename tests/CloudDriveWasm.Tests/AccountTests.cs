@@ -220,4 +220,24 @@ public class AccountTests : IClassFixture<StandInFixture>
         cut.WaitForAssertion(() => Button(cut, "Yes").Click());
         cut.WaitForAssertion(() => Assert.Equal("0.00:00:00", cut.Find(".uptime").TextContent));
     }
+
+    [Fact]
+    public async Task SystemStatusConfirmsTheEmailWithTheSentCodeAfterAWrongOne()
+    {
+        using var ctx = await AppTestContext.SignedIn(standIn);
+        var cut = ctx.RenderInModalHost<SystemStatus>();
+        cut.WaitForAssertion(() => cut.Find(".uptime"));
+        await Button(cut, "Send Confirm Code").ClickAsync(new());
+
+        cut.Find("input[placeholder='Confirm Code']").Change("wrong");
+        Button(cut, "Confirm Email").Click();
+        cut.WaitForAssertion(() => Assert.Contains("Invalid confirm code", cut.Markup));
+
+        Program.AccountStatusChanged = false;
+        cut.Find("input[placeholder='Confirm Code']").Change(State.FindAccount(ctx.User).ConfirmCode);
+        Button(cut, "Confirm Email").Click();
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("input[placeholder='Confirm Code']")));
+        Assert.True(State.FindAccount(ctx.User).EmailConfirmed);
+        Assert.True(Program.AccountStatusChanged);
+    }
 }
