@@ -1,4 +1,4 @@
-// Part of the daemon stand-in: the encrypted folders with their passwords and lock state, and the clouds whose event listener runs.
+// Part of the daemon stand-in: the encrypted folders with their passwords and lock state, the clouds whose event listener runs, and the names last listed in each folder.
 using CloudDriveSrv.Protos;
 
 namespace CloudDriveServer
@@ -13,6 +13,7 @@ namespace CloudDriveServer
 
         readonly Dictionary<string, EncryptedItem> encryptedItems = new();
         readonly HashSet<string> listeningClouds = new();
+        readonly Dictionary<string, HashSet<string>> listedNames = new();
 
         /// <summary>Marks a new encrypted folder; it starts unlocked, as its password was just given.</summary>
         public void AddEncrypted(string path, string password)
@@ -61,6 +62,17 @@ namespace CloudDriveServer
         {
             lock (gate)
                 return listeningClouds.Contains(cloud);
+        }
+
+        /// <summary>Keeps the names listed in the folder at path; returns those listed before, null the first time.</summary>
+        public HashSet<string> Listed(string path, IEnumerable<string> names)
+        {
+            lock (gate)
+            {
+                listedNames.TryGetValue(path, out var before);
+                listedNames[path] = names.ToHashSet();
+                return before;
+            }
         }
 
         /// <summary>Tells every open push stream that the items of the folder at path changed.</summary>

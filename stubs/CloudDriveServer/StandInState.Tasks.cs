@@ -34,7 +34,14 @@ namespace CloudDriveServer
             public ulong Handle;
             public UploadFileInfo Info;
             public bool Cancelled;
+            /// <summary>When the upload was made or resumed or last got a chunk.</summary>
+            public DateTime Active = DateTime.UtcNow;
+            /// <summary>The chunks that came while the upload was paused, to be written when it resumes.</summary>
+            public List<(WriteFileRequest chunk, Func<CancellationToken, System.Threading.Tasks.Task> write)> Held = new();
         }
+
+        /// <summary>A running upload that gets no chunk for this long is ended: no write will end it (an empty file gets none).</summary>
+        static readonly TimeSpan UploadIdle = TimeSpan.FromSeconds(30);
 
         readonly object gate = new();
         readonly List<CopyJob> copies = new();
@@ -50,15 +57,21 @@ namespace CloudDriveServer
             return log.Sum(x => x.bytes) / 5d;
         }
 
+        /// <summary>Ends the running uploads that got no chunk for UploadIdle; call under the lock.</summary>
+        void EndIdleUploads() => uploads.RemoveAll(u => u.Info.Status == "Transfer" && DateTime.UtcNow - u.Active > UploadIdle);
+
         public GetAllTasksCountResult Counts()
         {
             lock (gate)
+            {
+                EndIdleUploads();
                 return new GetAllTasksCountResult
                 {
                     CopyTaskCount = (uint)copies.Count(c => c.Task.Status != CopyTask.Types.TaskStatus.Completed),
                     UploadCount = (uint)uploads.Count,
                     DownloadCount = (uint)downloads.Count
                 };
+            }
         }
 
         // Copy tasks: one per item copied from one cloud into another, named by its source and destination folder.
@@ -258,13 +271,26 @@ namespace CloudDriveServer
                 uploads.RemoveAll(u => u.Handle == handle);
         }
 
-        /// <summary>Waits while the upload is paused; Cancelled once it has been cancelled.</summary>
-        public async System.Threading.Tasks.Task WhileUploadPaused(UploadJob job, CancellationToken token)
+        /// <summary>
+        /// Waits up to a second while the upload is paused, so that the client sends a paused
+        /// upload's chunks no faster than that and no request stays open for the whole pause. A chunk
+        /// that comes while the upload stays paused is kept for the resume (true). Cancelled once the
+        /// upload has been cancelled.
+        /// </summary>
+        public async System.Threading.Tasks.Task<bool> HoldWhilePaused(UploadJob job, WriteFileRequest chunk, Func<CancellationToken, System.Threading.Tasks.Task> write, CancellationToken token)
         {
-            while (job.Info.Status == "Pause" && !job.Cancelled)
+            for (var waited = 0; waited < 1000 && job.Info.Status == "Pause" && !job.Cancelled; waited += 100)
                 await System.Threading.Tasks.Task.Delay(100, token);
-            if (job.Cancelled)
-                throw new RpcException(new Status(StatusCode.Cancelled, "The upload was cancelled: " + job.Info.DestPath));
+            lock (gate)
+            {
+                if (job.Cancelled)
+                    throw new RpcException(new Status(StatusCode.Cancelled, "The upload was cancelled: " + job.Info.DestPath));
+                job.Active = DateTime.UtcNow;
+                if (job.Info.Status != "Pause")
+                    return false;
+                job.Held.Add((chunk, write));
+                return true;
+            }
         }
 
         /// <summary>A chunk of length bytes ending at end was written.</summary>
@@ -292,6 +318,7 @@ namespace CloudDriveServer
         {
             lock (gate)
             {
+                EndIdleUploads();
                 var list = uploads.Select(u => u.Info).Where(u => u.DestPath.Contains(request.Filter ?? "", StringComparison.OrdinalIgnoreCase)).ToList();
                 var result = new GetUploadFileListResult
                 {
@@ -306,12 +333,24 @@ namespace CloudDriveServer
             }
         }
 
-        /// <summary>Pauses or resumes the uploads with these paths (all when null); a failed one stays failed.</summary>
-        public void PauseUploads(IEnumerable<string> keys, bool pause)
+        /// <summary>
+        /// Pauses or resumes the uploads with these paths (all when null); a failed one stays failed.
+        /// Returns the chunks kept while the resumed ones were paused.
+        /// </summary>
+        public List<(WriteFileRequest chunk, Func<CancellationToken, System.Threading.Tasks.Task> write)> PauseUploads(IEnumerable<string> keys, bool pause)
         {
+            var held = new List<(WriteFileRequest, Func<CancellationToken, System.Threading.Tasks.Task>)>();
             lock (gate)
                 foreach (var u in uploads.Where(u => (keys == null || keys.Contains(u.Info.DestPath)) && u.Info.Status != "FatalError"))
+                {
                     u.Info.Status = pause ? "Pause" : "Transfer";
+                    if (pause)
+                        continue;
+                    u.Active = DateTime.UtcNow;
+                    held.AddRange(u.Held);
+                    u.Held.Clear();
+                }
+            return held;
         }
 
         /// <summary>Removes the uploads with these paths (all when null) and returns them; their next chunk is refused.</summary>

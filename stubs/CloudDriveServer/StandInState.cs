@@ -11,7 +11,7 @@ namespace CloudDriveServer
 {
     /// <summary>
     /// The stand-in's state, one per app and kept in memory. Every account is on the basic,
-    /// unpaid plan; only SetPlan, which no call of the service makes, changes that.
+    /// unpaid plan; no code of the stand-in changes that or credits an account.
     /// </summary>
     public partial class StandInState
     {
@@ -59,6 +59,8 @@ namespace CloudDriveServer
         };
 
         readonly object gate = new();
+        /// <summary>The lock over the accounts, for code outside the stand-in that reads or changes them.</summary>
+        public object Gate => gate;
         readonly Dictionary<string, Account> accounts = new(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Device> devices = new();
         readonly Dictionary<string, Account> resetCodes = new();
@@ -228,29 +230,6 @@ namespace CloudDriveServer
                 BalanceChange = change,
                 BalanceAfter = account.Balance
             });
-        }
-
-        /// <summary>For tests only: adds to an account's balance.</summary>
-        public void AddBalance(string user, double amount, string source = "test")
-        {
-            lock (gate)
-                ChangeBalance(FindAccount(user), amount, source, Guid.NewGuid().ToString("N"));
-        }
-
-        /// <summary>
-        /// For tests only (no call of the service makes an account paid): sets an account's plan,
-        /// its end time and the roles given, keeping the other roles.
-        /// </summary>
-        public void SetPlan(string user, string plan, DateTime? planEndTime, IDictionary<string, int?> roles)
-        {
-            lock (gate)
-            {
-                var account = FindAccount(user);
-                account.Plan = plan;
-                account.PlanEndTime = planEndTime;
-                foreach (var r in roles ?? new Dictionary<string, int?>())
-                    account.Roles[r.Key] = r.Value;
-            }
         }
 
         /// <summary>A role's value for the account, null when it lacks the role or its value.</summary>

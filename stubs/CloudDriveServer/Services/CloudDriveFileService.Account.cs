@@ -345,24 +345,30 @@ namespace CloudDriveServer.Services
             var (reader, subscription) = state.Subscribe();
             using (subscription)
             {
-                var counts = TaskCounts();
-                await responseStream.WriteAsync(new CloudDrivePushMessage
-                {
-                    MessageType = CloudDrivePushMessage.Types.MessageType.DownloaderCount,
-                    TransferTaskStatus = new TransferTaskStatus
-                    {
-                        DownloadCount = counts.DownloadCount,
-                        UploadCount = counts.UploadCount,
-                        CopyTaskCount = counts.CopyTaskCount,
-                        ClouddriveVersion = Version,
-                        HasUpdate = false
-                    }
-                });
+                GetAllTasksCountResult sent = null;
                 try
                 {
                     // A device signed out elsewhere (KickoutDevice, Logout, ResetAccount) is told to leave.
                     while (state.FindDevice(device.Token) != null)
                     {
+                        // The task counts go out when the stream opens and again whenever they change.
+                        var counts = TaskCounts();
+                        if (!counts.Equals(sent))
+                        {
+                            await responseStream.WriteAsync(new CloudDrivePushMessage
+                            {
+                                MessageType = CloudDrivePushMessage.Types.MessageType.DownloaderCount,
+                                TransferTaskStatus = new TransferTaskStatus
+                                {
+                                    DownloadCount = counts.DownloadCount,
+                                    UploadCount = counts.UploadCount,
+                                    CopyTaskCount = counts.CopyTaskCount,
+                                    ClouddriveVersion = Version,
+                                    HasUpdate = false
+                                }
+                            });
+                            sent = counts;
+                        }
                         using var tick = CancellationTokenSource.CreateLinkedTokenSource(context.CancellationToken);
                         tick.CancelAfter(1000);
                         try

@@ -1,5 +1,6 @@
 // Part of the daemon stand-in: lock and unlock of encrypted folders, the cloud event listener, sync with the cloud, dir-cache expiry and cloud memberships.
 using CloudDriveSrv.Protos;
+using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 
@@ -63,16 +64,22 @@ namespace CloudDriveServer.Services
         }
 
         /// <summary>
-        /// The stand-in's clouds are its own folders, so the cloud holds no change the daemon has
-        /// not seen: nothing is renamed, added or deleted, and open browsers list the folder again.
+        /// Compares the folder on disk with the names the daemon last listed in it: names not listed
+        /// then were added, names gone were deleted (a rename counts as both). Open browsers list
+        /// the folder again.
         /// </summary>
         public override Task<FileSystemChangeStatistics> SyncFileChangesFromCloud(FileRequest request, ServerCallContext context)
         {
             User(context);
             var path = Normalize(request.Path);
-            CloudFolder(path);
+            var names = CloudFolder(path).EnumerateFileSystemInfos().Select(e => e.Name).ToList();
+            var listed = state.Listed(path, names) ?? names.ToHashSet();
             state.FolderChanged(path);
-            return Task.FromResult(new FileSystemChangeStatistics());
+            return Task.FromResult(new FileSystemChangeStatistics
+            {
+                CreateCount = (ulong)names.Count(n => !listed.Contains(n)),
+                DeleteCount = (ulong)listed.Count(n => !names.Contains(n))
+            });
         }
 
         /// <summary>The stand-in lists its folders from disk every time, so there is no cached listing to expire.</summary>
@@ -83,12 +90,14 @@ namespace CloudDriveServer.Services
             return Task.FromResult(new Empty());
         }
 
-        /// <summary>The stand-in's cloud accounts hold no memberships with their providers.</summary>
+        /// <summary>The memberships standin-settings.json lists for the cloud; the provider is not reached.</summary>
         public override Task<CloudMemberships> GetCloudMemberships(FileRequest request, ServerCallContext context)
         {
             User(context);
-            CloudOf(request.Path);
-            return Task.FromResult(new CloudMemberships());
+            var cloud = CloudApi(CloudOf(request.Path)).Name;
+            if (!state.Settings.TryGetProperty("memberships", out var all) || !all.TryGetProperty(cloud, out var list))
+                return Task.FromResult(new CloudMemberships());
+            return Task.FromResult(JsonParser.Default.Parse<CloudMemberships>("{\"memberships\":" + list.GetRawText() + "}"));
         }
 
         string CloudOf(string path)

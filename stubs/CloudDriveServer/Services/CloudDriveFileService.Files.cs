@@ -200,7 +200,8 @@ namespace CloudDriveServer.Services
             var path = Normalize(request.Path);
             var dir = Existing(path) as DirectoryInfo ?? throw Error(StatusCode.InvalidArgument, "Not a folder: " + path);
             // At the root only the clouds (folders) count.
-            var entries = dir.EnumerateFileSystemInfos().Where(e => path != "/" || e is DirectoryInfo);
+            var entries = dir.EnumerateFileSystemInfos().Where(e => path != "/" || e is DirectoryInfo).ToList();
+            state.Listed(path, entries.Select(e => e.Name));
             await SendBatches(responseStream, entries.Select(e => Describe(Child(path, e.Name), e)), context.CancellationToken);
         }
 
@@ -389,11 +390,11 @@ namespace CloudDriveServer.Services
             User(context);
             if (!uploads.TryGetValue(request.FileHandle, out var local))
                 throw Error(StatusCode.NotFound, "Invalid file handle");
-            await UploadChunk(request, async () =>
+            await UploadChunk(request, async token =>
             {
                 using var stream = new FileStream(local, FileMode.Open, FileAccess.Write, FileShare.ReadWrite);
                 stream.Seek((long)request.StartPos, SeekOrigin.Begin);
-                await stream.WriteAsync(request.Buffer.Memory, context.CancellationToken);
+                await stream.WriteAsync(request.Buffer.Memory, token);
             }, context.CancellationToken);
             if (request.CloseFile)
                 uploads.TryRemove(request.FileHandle, out _);

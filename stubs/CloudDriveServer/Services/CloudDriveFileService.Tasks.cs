@@ -10,21 +10,23 @@ namespace CloudDriveServer.Services
         partial void CountTasks(GetAllTasksCountResult counts) => counts.MergeFrom(state.Tasks.Counts());
 
         /// <summary>
-        /// Writes one WriteToFile chunk as part of its upload task: waits while the task is paused,
-        /// is refused once it was cancelled, and marks the task failed when the write fails.
+        /// Writes one WriteToFile chunk as part of its upload task: a chunk of a paused task is kept
+        /// to be written when it resumes, one of a cancelled task is refused, and a failed write
+        /// marks the task failed.
         /// </summary>
-        async Task UploadChunk(WriteFileRequest request, Func<Task> write, CancellationToken token)
+        async Task UploadChunk(WriteFileRequest request, Func<CancellationToken, Task> write, CancellationToken token)
         {
             var job = state.Tasks.Upload(request.FileHandle);
             if (job == null)
             {
-                await write();
+                await write(token);
                 return;
             }
-            await state.Tasks.WhileUploadPaused(job, token);
+            if (await state.Tasks.HoldWhilePaused(job, request, write, token))
+                return;
             try
             {
-                await write();
+                await write(token);
             }
             catch (IOException e)
             {
@@ -34,6 +36,25 @@ namespace CloudDriveServer.Services
             state.Tasks.Wrote(job, request.StartPos + (ulong)request.Buffer.Length, request.Buffer.Length);
             if (request.CloseFile)
                 state.Tasks.EndUpload(request.FileHandle);
+        }
+
+        /// <summary>
+        /// Resumes the uploads with these paths (all when null) and writes the chunks kept while they
+        /// were paused; a chunk that fails leaves its upload failed.
+        /// </summary>
+        async Task<Empty> ResumeUploads(IEnumerable<string> keys, CancellationToken token)
+        {
+            foreach (var (chunk, write) in state.Tasks.PauseUploads(keys, false))
+            {
+                try
+                {
+                    await UploadChunk(chunk, write, token);
+                }
+                catch (RpcException)
+                {
+                }
+            }
+            return new Empty();
         }
 
         public override Task<GetCopyTaskResult> GetCopyTasks(Empty request, ServerCallContext context)
@@ -102,7 +123,9 @@ namespace CloudDriveServer.Services
             foreach (var job in state.Tasks.CancelUploads(keys))
             {
                 uploads.TryRemove(job.Handle, out _);
-                File.Delete(LocalPath(state, job.Info.DestPath));
+                var local = LocalPath(state, job.Info.DestPath);
+                if (File.Exists(local))
+                    File.Delete(local);
             }
             return new Empty();
         }
@@ -136,15 +159,13 @@ namespace CloudDriveServer.Services
         public override Task<Empty> ResumeAllUploadFiles(Empty request, ServerCallContext context)
         {
             User(context);
-            state.Tasks.PauseUploads(null, false);
-            return Task.FromResult(new Empty());
+            return ResumeUploads(null, context.CancellationToken);
         }
 
         public override Task<Empty> ResumeUploadFiles(MultpleUploadFileKeyRequest request, ServerCallContext context)
         {
             User(context);
-            state.Tasks.PauseUploads(request.Keys, false);
-            return Task.FromResult(new Empty());
+            return ResumeUploads(request.Keys, context.CancellationToken);
         }
     }
 }
