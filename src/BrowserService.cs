@@ -116,8 +116,8 @@ namespace CloudDriveWasm
 
 		public async Task OpenUrlInNewTab(string url)
 		{
-			// Calls window.open directly; the result is requested as object and discarded.
-			await _js.InvokeAsync<object>("open", url, "_blank");
+			// Calls window.open directly; the window it returns is not read.
+			await _js.InvokeVoidAsync("open", url, "_blank");
 		}
 
 		public async Task CopyToClipboard(ElementReference el)

@@ -29,6 +29,7 @@ namespace CloudDriveWasm.Pages
         [CascadingParameter] public IModalService modal { get; set; }
         [Inject] private BrowserService browserService { get; set; }
         [Inject] private CloudDriveService cloudDriveService { get; set; }
+        [Inject] private IJSRuntime js { get; set; }
         [Inject] private IStringLocalizer<FileBrowser> L { get; set; }
 
         public SelectableItemBase currentDir;
@@ -316,30 +317,11 @@ namespace CloudDriveWasm.Pages
             }
         }
 
-        /// <summary>
-        /// The thumbnail under a point of the page. A folder's name fills its box; a file's name
-        /// is the bottom of a box ThumbHeight high.
-        /// </summary>
+        /// <summary>The thumbnail whose tile lies under a point of the page.</summary>
         private async Task<SelectableItemBase> ThumbnailAt(double x, double y)
         {
-            foreach (var f in orderedSubFiles ?? new List<SelectableItemBase>())
-            {
-                if (!FileNameRefs.TryGetValue(f, out var el))
-                {
-                    continue;
-                }
-                var p = await browserService.GetElementPosition(el);
-                if (p == null)
-                {
-                    continue;
-                }
-                var top = f.IsDirectory ? p.Top : p.Top + p.Height - ThumbHeight;
-                if (x >= p.Left && x <= p.Left + p.Width && y >= top && y <= p.Top + p.Height)
-                {
-                    return f;
-                }
-            }
-            return null;
+            var id = await js.InvokeAsync<string>("thumbnailIdAt", x, y);
+            return orderedSubFiles?.FirstOrDefault(f => f.ID == id);
         }
 
         #endregion
@@ -436,7 +418,12 @@ namespace CloudDriveWasm.Pages
             }
             try
             {
-                await currentDir.DeleteChildren(items, recycle: !(bool)result.Data);
+                // A cloud at "/" is removed as an account; the rest are deleted as files.
+                foreach (var f in items.Where(x => x.IsCloudRoot))
+                {
+                    await APIManager.RemoveCloudAPI(f.CloudAPI.Name, f.CloudAPI.UserName);
+                }
+                await currentDir.DeleteChildren(items.Where(x => !x.IsCloudRoot), recycle: !(bool)result.Data);
             }
             catch (RpcException ex)
             {
@@ -450,7 +437,14 @@ namespace CloudDriveWasm.Pages
         {
             try
             {
-                await f.Delete();
+                if (f.IsCloudRoot)
+                {
+                    await APIManager.RemoveCloudAPI(f.CloudAPI.Name, f.CloudAPI.UserName);
+                }
+                else
+                {
+                    await f.Delete();
+                }
             }
             catch (RpcException ex)
             {
@@ -662,6 +656,17 @@ namespace CloudDriveWasm.Pages
             var parameters = new ModalParameters();
             parameters.Add(nameof(AlertModal.Content), message);
             await modal.Show<AlertModal>("Error!", parameters).Result;
+        }
+
+        /// <summary>Opens a cloud's sign-in, or the upgrade dialog when the plan allows no more clouds.</summary>
+        private async Task AddCloud(string name)
+        {
+            if (!await cloudDriveService.CanAddMoreCloudAPI())
+            {
+                await ShowUpgrade(L["You can add only {0} cloud accounts at current plan", Program.MaxCloudAccounts()]);
+                return;
+            }
+            cloudLogin = name;
         }
 
         private async Task ShowUpgrade(string message)

@@ -204,16 +204,49 @@ public class MountsAndCloudsTests : IAsyncLifetime
         Assert.StartsWith("阿里云盘Open@user", Assert.Single(await RootNames(ctx)));
     }
 
+    /// <summary>The start page's browser at "/", with the account manager Index hands it.</summary>
+    private static async Task<IRenderedComponent<CascadingBlazoredModal>> BrowseRoot(AppTestContext ctx, int clouds)
+    {
+        var root = new SelectableItem(ctx.Service, await ctx.Service.FindFileByPath(null, "/"), "");
+        var cut = ctx.RenderInModalHost<FileBrowser>(("Root", (SelectableItemBase)root), ("MountDataManager", new MountData(ctx.Service)),
+            ("APIManager", new CloudAPIManager(ctx.Service)), ("ReadOnly", false));
+        cut.WaitForAssertion(() => Assert.Equal(clouds, cut.FindAll("td[id^='ID_']").Count), Wait);
+        return cut;
+    }
+
     [Fact]
-    public async Task RemovingAnAccountTakesItFromTheRoot()
+    public async Task DeletingACloudAtTheRootRemovesTheAccount()
     {
         using var ctx = await AppTestContext.SignedIn(standIn);
         var cloud = await AddCloud(ctx, "token-a");
+        var cut = await BrowseRoot(ctx, 1);
 
-        Assert.True(await new CloudAPIManager(ctx.Service).RemoveCloudAPI(cloud.CloudAPI.Name, cloud.CloudAPI.UserName));
+        // Found and clicked in one step: the list may still re-render after the tree's selection.
+        await cut.InvokeAsync(() => cut.Find($"td[id='ID_{cloud.Name}'] > span").Click(new MouseEventArgs { CtrlKey = true }));
+        await cut.InvokeAsync(() => cut.Find("button.btn-light.fa-trash-alt").Click());
+        cut.WaitForElement(".blazored-modal-dialog", Wait);
+        await cut.InvokeAsync(() => Button(cut, "Delete").Click());
 
-        Assert.Empty(await RootNames(ctx));
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("td[id^='ID_']")), Wait);
         Assert.Empty(await ctx.Service.GetAllCloudAPIs());
+        Assert.False(Directory.Exists(Path.Combine(standIn.StorageRoot, "clouds", cloud.Name)));
+    }
+
+    [Fact]
+    public async Task AddCloudAtThePlansLimitOpensTheUpgrade()
+    {
+        using var ctx = await AppTestContext.SignedIn(standIn);
+        await AddCloud(ctx, "token-a");
+        var cut = await BrowseRoot(ctx, 1);
+        await cut.InvokeAsync(() => Button(cut, "GoogleDrive").Click());
+        cut.WaitForAssertion(() => Assert.Single(cut.FindComponents<LoginGoogleDrive>()), Wait);
+        await AddCloud(ctx, "token-b");
+
+        // Click, not ClickAsync: the click's handler waits for the upgrade dialog to close.
+        await cut.InvokeAsync(() => Button(cut, "AliyunDrive").Click());
+
+        cut.WaitForAssertion(() => Assert.Contains("You can add only 2 cloud accounts at current plan", cut.Markup), Wait);
+        Assert.Empty(cut.FindComponents<LoginCloudAliyunDrive>());
     }
 
     [Fact]

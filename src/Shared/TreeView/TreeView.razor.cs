@@ -71,6 +71,11 @@ namespace CloudDriveWasm.Shared.TreeView
         /// </summary>
         public async Task SetSelectedNodeFromOut(TNode node)
         {
+            if (RootNode == null)
+            {
+                selectWhenRooted = node;
+                return;
+            }
             foreach (var n in PathTo(RootNode, node) ?? new List<TNode> { node })
             {
                 if (!IsNodeExpanded(n))
@@ -79,6 +84,19 @@ namespace CloudDriveWasm.Shared.TreeView
                 }
             }
             await SetSelectedNodeAsync(node);
+        }
+
+        /// <summary>A node chosen outside before the tree had its root; selected once the root arrives.</summary>
+        private TNode selectWhenRooted;
+
+        protected override async Task OnParametersSetAsync()
+        {
+            if (RootNode != null && selectWhenRooted != null)
+            {
+                var node = selectWhenRooted;
+                selectWhenRooted = null;
+                await SetSelectedNodeFromOut(node);
+            }
         }
 
         private List<TNode> PathTo(TNode from, TNode node)

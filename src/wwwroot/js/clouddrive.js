@@ -63,6 +63,13 @@
         return { width: Math.round(r.width), height: Math.round(r.height), left: Math.round(r.left), top: Math.round(r.top) };
     };
 
+    // The id of the thumbnail tile under a point of the page, or null.
+    window.thumbnailIdAt = function (x, y) {
+        var el = document.elementFromPoint(x, y);
+        var tile = el && el.closest('.thumbnail');
+        return tile ? tile.id : null;
+    };
+
     window.getImageSize = function (img) {
         return rect(img.naturalWidth, img.naturalHeight);
     };
