@@ -300,9 +300,12 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
     {
         using var ctx = await AppTestContext.SignedIn(standIn);
         var cloud = NewCloud();
+        await Paid(ctx);
         await ctx.Service.CreateEncryptedFolder(cloud, "safe", "pw", true);
         var safe = new SelectableItem(ctx.Service, await ctx.Service.FindFileByPath(null, cloud + "/safe"), "");
         await ctx.Service.LockEncryptedItem(safe);
+        State.SetPlan(ctx.User, Program.BasicPlanString, null, new Dictionary<string, int?> { ["enable_file_encryption"] = 0 });
+        await Program.AccountStatus.Update(ctx.Service);
         var (cut, fb) = await Browse(ctx, cloud);
 
         await Name(cut, "safe").ClickAsync(new MouseEventArgs { CtrlKey = true });

@@ -246,10 +246,14 @@ namespace CloudDriveServer.Services
             return Task.FromResult(NewFolder(request.ParentPath, request.FolderName));
         }
 
-        /// <summary>The stand-in encrypts nothing: the folder is a plain one, kept with its password for unlocking.</summary>
+        /// <summary>
+        /// Only a plan with file encryption creates one. The stand-in encrypts nothing: the folder is
+        /// a plain one, kept with its password for unlocking.
+        /// </summary>
         public override Task<CreateFolderResult> CreateEncryptedFolder(CreateEncryptedFolderRequest request, ServerCallContext context)
         {
-            User(context);
+            if (state.Role(User(context), "enable_file_encryption") != 1)
+                throw Error(StatusCode.PermissionDenied, "invalid user plan");
             var result = NewFolder(request.ParentPath, request.FolderName);
             state.AddEncrypted(result.FolderCreated.FullPathName, request.Password);
             return Task.FromResult(result);
