@@ -61,8 +61,9 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         return (cut, fb);
     }
 
-    /// <summary>The clickable name of an item in the list view.</summary>
-    private static IElement Name(IRenderedComponent<CascadingBlazoredModal> cut, string name) => cut.Find($"td[id='ID_{name}'] > span");
+    /// <summary>Clicks the name of an item in the list view, found in the same turn as the click so no render comes between.</summary>
+    private static Task ClickName(IRenderedComponent<CascadingBlazoredModal> cut, string name, MouseEventArgs args) =>
+        cut.InvokeAsync(() => cut.Find($"td[id='ID_{name}'] > span").ClickAsync(args));
 
     /// <summary>The last button showing text, once it has rendered.</summary>
     private static IElement Button(IRenderedComponent<CascadingBlazoredModal> cut, string text)
@@ -102,25 +103,25 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         var cloud = NewCloud("docs/a.txt", "docs/b.txt", "docs/c.txt", "docs/sub/");
         var (cut, fb) = await Browse(ctx, "/");
 
-        await Name(cut, cloud[1..]).ClickAsync(new());
+        await ClickName(cut, cloud[1..], new());
         cut.WaitForAssertion(() => Assert.Contains("docs", Listed(cut)), Wait);
-        await Name(cut, "docs").ClickAsync(new());
+        await ClickName(cut, "docs", new());
         cut.WaitForAssertion(() => Assert.Equal(new[] { "sub", "a.txt", "b.txt", "c.txt" }, Listed(cut)), Wait);
         cut.WaitForAssertion(() => Assert.Contains("docs", cut.Find(".treeview-node[style*=skyblue]").TextContent), Wait);
 
-        await Name(cut, "a.txt").ClickAsync(new MouseEventArgs { CtrlKey = true });
-        await Name(cut, "c.txt").ClickAsync(new MouseEventArgs { ShiftKey = true });
+        await ClickName(cut, "a.txt", new MouseEventArgs { CtrlKey = true });
+        await ClickName(cut, "c.txt", new MouseEventArgs { ShiftKey = true });
         Assert.Equal(new[] { "a.txt", "b.txt", "c.txt" }, Selected(fb));
-        await cut.Find("tr:has(td[id='ID_b.txt']) input[type=checkbox]").ChangeAsync(new ChangeEventArgs { Value = false });
+        await cut.InvokeAsync(() => cut.Find("tr:has(td[id='ID_b.txt']) input[type=checkbox]").ChangeAsync(new ChangeEventArgs { Value = false }));
         Assert.Equal(new[] { "a.txt", "c.txt" }, Selected(fb));
         Assert.Equal((4, 3 * 10L, 2, 2 * 10L), (fb.TotalItems, fb.TotalSize, fb.TotalSelected, fb.TotalSelectedSize));
         cut.WaitForAssertion(() => Assert.Contains("2 selected", cut.Markup), Wait);
 
-        await cut.Find("button.fa-th-large").ClickAsync(new());
+        await cut.InvokeAsync(() => cut.Find("button.fa-th-large").ClickAsync(new()));
         Assert.Equal(4, cut.FindAll(".thumbnail").Count);
 
         File.WriteAllText(Local(cloud + "/docs/d.txt"), "new");
-        await cut.Find("button.fa-sync").ClickAsync(new());
+        await cut.InvokeAsync(() => cut.Find("button.fa-sync").ClickAsync(new()));
         cut.WaitForAssertion(() => Assert.Equal(5, fb.TotalItems), Wait);
         Assert.Equal(new[] { "a.txt", "c.txt" }, Selected(fb));
     }
@@ -132,20 +133,20 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         var cloud = NewCloud();
         var (cut, fb) = await Browse(ctx, cloud);
 
-        cut.Find("button.fa-folder-plus").Click();
+        await cut.InvokeAsync(() => cut.Find("button.fa-folder-plus").Click());
         await cut.WaitForElement("#folderName", Wait).ChangeAsync(new ChangeEventArgs { Value = "plain" });
         await cut.Find("form").SubmitAsync();
         cut.WaitForAssertion(() => Assert.Contains(fb.orderedSubFiles, x => x.Name == "plain" && x.IsDirectory), Wait);
 
-        cut.Find("button.fa-user-shield").Click();
+        await cut.InvokeAsync(() => cut.Find("button.fa-user-shield").Click());
         cut.WaitForAssertion(() => Assert.Single(cut.FindComponents<UpgradeUserPlan>()), Wait);
         await cut.WaitForElement(".blazored-modal-close", Wait).ClickAsync(new());
 
         await Paid(ctx);
-        cut.Find("button.fa-user-shield").Click();
+        await cut.InvokeAsync(() => cut.Find("button.fa-user-shield").Click());
         await cut.WaitForElement("#folderName", Wait).ChangeAsync(new ChangeEventArgs { Value = "safe" });
         await cut.WaitForElement("#password", Wait).ChangeAsync(new ChangeEventArgs { Value = "pw" });
-        await cut.Find("#passwordAgain").ChangeAsync(new ChangeEventArgs { Value = "pw" });
+        await cut.InvokeAsync(() => cut.Find("#passwordAgain").ChangeAsync(new ChangeEventArgs { Value = "pw" }));
         await cut.Find("form").SubmitAsync();
         cut.WaitForAssertion(() => Assert.Equal(2, fb.orderedSubFiles.Single(x => x.Name == "safe").FileEncryptionType), Wait);
     }
@@ -158,14 +159,14 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         var (cut, fb) = await Browse(ctx, cloud);
         ctx.JSInterop.Setup<string>("getInnerText", _ => true).SetResult("renamed.txt");
 
-        await Name(cut, "a.txt").ClickAsync(new MouseEventArgs { CtrlKey = true });
-        await cut.Find("button[title=Rename]").ClickAsync(new());
-        await cut.Find("span[contenteditable]").KeyUpAsync(new KeyboardEventArgs { Key = "Escape" });
+        await ClickName(cut, "a.txt", new MouseEventArgs { CtrlKey = true });
+        await cut.InvokeAsync(() => cut.Find("button[title=Rename]").ClickAsync(new()));
+        await cut.InvokeAsync(() => cut.Find("span[contenteditable]").KeyUpAsync(new KeyboardEventArgs { Key = "Escape" }));
         Assert.Empty(cut.FindAll("span[contenteditable]"));
         Assert.True(File.Exists(Local(cloud + "/a.txt")));
 
-        await cut.Find("button[title=Rename]").ClickAsync(new());
-        await cut.Find("span[contenteditable]").KeyUpAsync(new KeyboardEventArgs { Key = "Enter" });
+        await cut.InvokeAsync(() => cut.Find("button[title=Rename]").ClickAsync(new()));
+        await cut.InvokeAsync(() => cut.Find("span[contenteditable]").KeyUpAsync(new KeyboardEventArgs { Key = "Enter" }));
         cut.WaitForAssertion(() => Assert.Equal(new[] { "renamed.txt" }, Listed(cut)), Wait);
         Assert.True(File.Exists(Local(cloud + "/renamed.txt")));
     }
@@ -178,25 +179,25 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         var (cut, fb) = await Browse(ctx, cloud);
         var recycle = Path.Combine(standIn.StorageRoot, "recycle", cloud[1..]);
 
-        await Name(cut, "a.txt").ClickAsync(new MouseEventArgs { CtrlKey = true });
-        cut.Find("button.btn-light.fa-trash-alt").Click();
+        await ClickName(cut, "a.txt", new MouseEventArgs { CtrlKey = true });
+        await cut.InvokeAsync(() => cut.Find("button.btn-light.fa-trash-alt").Click());
         await Button(cut, "Cancel").ClickAsync(new());
         Assert.True(File.Exists(Local(cloud + "/a.txt")));
-        cut.Find("button.btn-light.fa-trash-alt").Click();
+        await cut.InvokeAsync(() => cut.Find("button.btn-light.fa-trash-alt").Click());
         await Button(cut, "Delete").ClickAsync(new());
         cut.WaitForAssertion(() => Assert.Equal(new[] { "b.txt", "c.txt" }, Listed(cut)), Wait);
         Assert.True(File.Exists(Path.Combine(recycle, "a.txt")));
 
-        await Name(cut, "b.txt").ClickAsync(new MouseEventArgs { CtrlKey = true });
-        cut.Find("button.btn-light.fa-trash-alt").Click();
+        await ClickName(cut, "b.txt", new MouseEventArgs { CtrlKey = true });
+        await cut.InvokeAsync(() => cut.Find("button.btn-light.fa-trash-alt").Click());
         await cut.WaitForElement("#checkbox-logoutclfs", Wait).ChangeAsync(new ChangeEventArgs { Value = true });
         await Button(cut, "Delete").ClickAsync(new());
         cut.WaitForAssertion(() => Assert.Equal(new[] { "c.txt" }, Listed(cut)), Wait);
         Assert.False(File.Exists(Path.Combine(recycle, "b.txt")));
 
         // The item toolbar's delete: one item to the recycle bin, after its own prompt.
-        await Name(cut, "c.txt").ClickAsync(new MouseEventArgs { CtrlKey = true });
-        cut.Find("button.left-btn.fa-trash-alt").Click();
+        await ClickName(cut, "c.txt", new MouseEventArgs { CtrlKey = true });
+        await cut.InvokeAsync(() => cut.Find("button.left-btn.fa-trash-alt").Click());
         await Button(cut, "Delete").ClickAsync(new());
         cut.WaitForAssertion(() => Assert.Empty(Listed(cut)), Wait);
         Assert.True(File.Exists(Path.Combine(recycle, "c.txt")));
@@ -209,16 +210,16 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         var cloud = NewCloud("a.txt", "b.txt", "dest/a.txt");
         var (cut, fb) = await Browse(ctx, cloud);
 
-        await Name(cut, "a.txt").ClickAsync(new MouseEventArgs { CtrlKey = true });
-        cut.Find("button.fa-file-export").Click();
+        await ClickName(cut, "a.txt", new MouseEventArgs { CtrlKey = true });
+        await cut.InvokeAsync(() => cut.Find("button.fa-file-export").Click());
         PickFolder(cut, cloud, "dest");
         await Button(cut, "Move").ClickAsync(new());
         cut.WaitForAssertion(() => Button(cut, "Rename").Click(), Wait);
         cut.WaitForAssertion(() => Assert.Equal(new[] { "dest", "b.txt" }, Listed(cut)), Wait);
         Assert.True(File.Exists(Local(cloud + "/dest/a (1).txt")));
 
-        await Name(cut, "b.txt").ClickAsync(new MouseEventArgs { CtrlKey = true });
-        cut.Find("button.fa-file-export").Click();
+        await ClickName(cut, "b.txt", new MouseEventArgs { CtrlKey = true });
+        await cut.InvokeAsync(() => cut.Find("button.fa-file-export").Click());
         PickFolder(cut, cloud, "dest");
         await Button(cut, "Copy").ClickAsync(new());
         cut.WaitForAssertion(() => Assert.True(File.Exists(Local(cloud + "/dest/b.txt"))), Wait);
@@ -235,11 +236,11 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         IElement TreeNode(string name) => cut.FindAll(".treeview-node").Single(n => n.TextContent.Trim() == name);
         cut.WaitForAssertion(() => TreeNode("dest"), Wait);
 
-        await cut.Find("tr:has(td[id='ID_a.txt'])").DragStartAsync(new DragEventArgs());
+        await cut.InvokeAsync(() => cut.Find("tr:has(td[id='ID_a.txt'])").DragStartAsync(new DragEventArgs()));
         await TreeNode("dest").DropAsync(new DragEventArgs());
         cut.WaitForAssertion(() => Assert.True(File.Exists(Local(cloud + "/dest/a.txt"))), Wait);
 
-        await cut.Find("tr:has(td[id='ID_b.txt'])").DragStartAsync(new DragEventArgs());
+        await cut.InvokeAsync(() => cut.Find("tr:has(td[id='ID_b.txt'])").DragStartAsync(new DragEventArgs()));
         TreeNode(other[1..]).Drop(new DragEventArgs());
         cut.WaitForAssertion(() => Assert.Contains("Moving to a different cloud", cut.Find(".blazored-modal-container").TextContent), Wait);
         await Button(cut, "Confirm").ClickAsync(new());
@@ -259,7 +260,7 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         cut.WaitForAssertion(() => Assert.Equal(new[] { "big file.bin" }, Listed(cut)), Wait);
         Assert.Equal(content, File.ReadAllBytes(Local(cloud + "/big file.bin")));
 
-        await Name(cut, "big file.bin").ClickAsync(new MouseEventArgs { CtrlKey = true });
+        await ClickName(cut, "big file.bin", new MouseEventArgs { CtrlKey = true });
         var link = cut.Find("a[title=Download]");
         using var http = new HttpClient { DefaultRequestVersion = System.Net.HttpVersion.Version20, DefaultVersionPolicy = HttpVersionPolicy.RequestVersionExact };
         Assert.Equal(content, await http.GetByteArrayAsync(link.GetAttribute("href")));
@@ -274,24 +275,24 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
 
         cut.WaitForAssertion(() => Assert.Contains("2 Items", cut.Markup), Wait);
         cut.WaitForAssertion(() => Assert.NotEmpty(cut.FindAll(".progress-bar")), Wait);
-        await cut.Find("input[min='0']").ChangeAsync(new ChangeEventArgs { Value = "120" });
-        await cut.Find("button.fa-check").ClickAsync(new());
+        await cut.InvokeAsync(() => cut.Find("input[min='0']").ChangeAsync(new ChangeEventArgs { Value = "120" }));
+        await cut.InvokeAsync(() => cut.Find("button.fa-check").ClickAsync(new()));
         cut.WaitForAssertion(() => Assert.Contains("Cache: 120 Secs", cut.Markup), Wait);
         Assert.Equal(120ul, await ctx.Service.GetEffectiveDirCacheTime(cloud + "/docs"));
-        cut.Find("button.fa-clock").Click();
+        await cut.InvokeAsync(() => cut.Find("button.fa-clock").Click());
         await Button(cut, "Confirm").ClickAsync(new());
 
-        cut.Find("button.fa-cloud-arrow-down").Click();
+        await cut.InvokeAsync(() => cut.Find("button.fa-cloud-arrow-down").Click());
         cut.WaitForAssertion(() => Assert.Contains("0 files renamed(moved), 0 files added, 0 files deleted", cut.Markup), Wait);
         await Button(cut, "OK").ClickAsync(new());
-        await cut.Find(".form-switch input").ChangeAsync(new ChangeEventArgs { Value = true });
+        await cut.InvokeAsync(() => cut.Find(".form-switch input").ChangeAsync(new ChangeEventArgs { Value = true }));
         Assert.True(State.CloudEventListenerRunning(cloud[1..]));
 
-        await Name(cut, "docs").ClickAsync(new MouseEventArgs { CtrlKey = true });
+        await ClickName(cut, "docs", new MouseEventArgs { CtrlKey = true });
         cut.WaitForAssertion(() => Assert.Contains("Total Files", cut.Markup), Wait);
-        await cut.Find("button.btn-link").ClickAsync(new());
+        await cut.InvokeAsync(() => cut.Find("button.btn-link").ClickAsync(new()));
         Assert.Equal(cloud + "/docs", ctx.JSInterop.VerifyInvoke("navigator.clipboard.writeText").Arguments.Single());
-        await Name(cut, "pic.png").ClickAsync(new MouseEventArgs { CtrlKey = true });
+        await ClickName(cut, "pic.png", new MouseEventArgs { CtrlKey = true });
         cut.WaitForAssertion(() => Assert.Contains("Content type", cut.Markup), Wait);
     }
 
@@ -308,7 +309,7 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         await Program.AccountStatus.Update(ctx.Service);
         var (cut, fb) = await Browse(ctx, cloud);
 
-        await Name(cut, "safe").ClickAsync(new MouseEventArgs { CtrlKey = true });
+        await ClickName(cut, "safe", new MouseEventArgs { CtrlKey = true });
         Button(cut, "Unlock").Click();
         cut.WaitForAssertion(() => Assert.Single(cut.FindComponents<UpgradeUserPlan>()), Wait);
         await cut.WaitForElement(".blazored-modal-close", Wait).ClickAsync(new());
@@ -334,12 +335,12 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         var cloud = NewCloud("a.png", "b.jpg", "notes.txt");
         var (cut, fb) = await Browse(ctx, cloud);
 
-        await Name(cut, "a.png").ClickAsync(new());
+        await ClickName(cut, "a.png", new());
         var gallery = cut.FindComponent<PhotoSwipe>();
         var opened = ctx.JSInterop.VerifyInvoke("createPhotoSwipeGallery");
         Assert.Equal(new[] { "a.png", "b.jpg" }, ((IEnumerable<PhotoSwipeItem>)opened.Arguments[2]).Select(x => x.title));
 
-        await cut.Find(".pw__button.fa-info").ClickAsync(new());
+        await cut.InvokeAsync(() => cut.Find(".pw__button.fa-info").ClickAsync(new()));
         await gallery.InvokeAsync(() => gallery.Instance.OnAfterChange(1, new PhotoSwipeItem { title = "b.jpg" }, 2));
         cut.WaitForAssertion(() => Assert.Contains("b.jpg", cut.Find(".overlay-properties").TextContent), Wait);
 

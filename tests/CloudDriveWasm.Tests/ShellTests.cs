@@ -66,13 +66,13 @@ public class ShellTests : IClassFixture<StandInFixture>
 
         host.WaitForElement("button.btn-info").Click();
         host.WaitForElement("button[type=submit].btn-info");
-        host.FindAll("input")[0].Change(user);
-        host.FindAll("input[type=password]")[0].Change("pass-1");
-        host.FindAll("input[type=password]")[1].Change("pass-1");
+        Type(host, "input", 0, user);
+        Type(host, "input[type=password]", 0, "pass-1");
+        Type(host, "input[type=password]", 1, "pass-1");
         host.Find("form").Submit();
         host.WaitForAssertion(() => Assert.Empty(host.FindAll("button[type=submit].btn-info")), TimeSpan.FromSeconds(30));
         Assert.Equal(user, host.FindAll("input")[0].GetAttribute("value"));
-        host.FindAll("input[type=password]")[0].Change("pass-1");
+        Type(host, "input[type=password]", 0, "pass-1");
         host.Find("form").Submit();
 
         var token = (string)(await result.WaitAsync(TimeSpan.FromSeconds(30))).Data;
