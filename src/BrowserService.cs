@@ -71,6 +71,12 @@ namespace CloudDriveWasm
 				return null;
 			return await _js.InvokeAsync<ElementPosition>("getElementPosition", el);
 		}
+
+		// The id of the thumbnail tile under a point of the page, or null.
+		public async Task<string> GetThumbnailIdAt(double x, double y)
+		{
+			return await _js.InvokeAsync<string>("thumbnailIdAt", x, y);
+		}
 		public async Task ScrollIntoView(ElementReference el, string verticalAlignment = "nearest")
 		{
 			if (el.Id != null)

@@ -29,7 +29,6 @@ namespace CloudDriveWasm.Pages
         [CascadingParameter] public IModalService modal { get; set; }
         [Inject] private BrowserService browserService { get; set; }
         [Inject] private CloudDriveService cloudDriveService { get; set; }
-        [Inject] private IJSRuntime js { get; set; }
         [Inject] private IStringLocalizer<FileBrowser> L { get; set; }
 
         public SelectableItemBase currentDir;
@@ -320,7 +319,7 @@ namespace CloudDriveWasm.Pages
         /// <summary>The thumbnail whose tile lies under a point of the page.</summary>
         private async Task<SelectableItemBase> ThumbnailAt(double x, double y)
         {
-            var id = await js.InvokeAsync<string>("thumbnailIdAt", x, y);
+            var id = await browserService.GetThumbnailIdAt(x, y);
             return orderedSubFiles?.FirstOrDefault(f => f.ID == id);
         }
 
