@@ -243,8 +243,10 @@ namespace CloudDriveWasm
             }
 
             var res = 0.0;
-            // Empty text or more than one dot fails to parse and returns 0.
-            if (!double.TryParse(digits, out res)) return 0;
+            // Empty text or more than one dot fails to parse and returns 0. The dot is always the
+            // decimal point, whatever the current culture.
+            if (!double.TryParse(digits, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out res)) return 0;
+
 
             int p = 0;
             // Only the character right after the number is read. "1.5 GB" sees a space and is not

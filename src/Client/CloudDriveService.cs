@@ -677,8 +677,9 @@ namespace CloudDriveWasm.Client
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return true;
+                return false;
             }
+
         }
 
         public async Task<bool> Mount(string mountpoint)

@@ -213,7 +213,7 @@ namespace CloudDriveWasm.Data
         public async Task<LocalFolderTreeItem?> CreateFolder(string folderName)
         {
             string? str = await FileManager.CreateFolder(FullPath, folderName);
-            return new LocalFolderTreeItem(FileManager, str);
+            return str == null ? null : new LocalFolderTreeItem(FileManager, str);
         }
 
         public async Task<List<LocalFolderTreeItem>> LoadVolumes(bool loadCloudFSDriveLetters,bool loadUnavailableDriveLetters)
@@ -269,18 +269,16 @@ namespace CloudDriveWasm.Data
             return b;
         }
 
-        private LocalFolderTreeItem? FindInChildren(string name)
+        private async Task<LocalFolderTreeItem?> FindInChildren(string name)
         {
             if (Children == null)
             {
-                // LoadChildren is not awaited, so Children is set only if it completes
-                // synchronously; otherwise the lookup on the next line runs against the null list.
-                LoadChildren() ;
+                await LoadChildren() ;
             }
             return Children.FirstOrDefault(c => c.Name == name);
         }
 
-        public LocalFolderTreeItem? FindFolderTree(string path)
+        public async Task<LocalFolderTreeItem?> FindFolderTree(string path)
         {
             // Backslashes and slashes both separate segments, so Windows and Unix style paths walk
             // the same way.
@@ -289,7 +287,7 @@ namespace CloudDriveWasm.Data
             LocalFolderTreeItem? currentTree = this;
             foreach (var p in split)
             {
-                currentTree = currentTree.FindInChildren(p);
+                currentTree = await currentTree.FindInChildren(p);
                 if (currentTree == null) return currentTree;
             }
             return currentTree;
@@ -312,7 +310,8 @@ namespace CloudDriveWasm.Data
             {
                 // Lower-cased so the extension lookup ignores case, for example ".JPG" matches
                 // ".jpg".
-                string ext = Path.GetExtension(f.Name).ToLower();
+                string ext = Path.GetExtension(f.Name).ToLowerInvariant();
+
 
                 if (MimeTypeMap.ImageExtensions.Contains(ext))
                     return baseAddress + "photo32.png";

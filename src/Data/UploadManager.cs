@@ -51,9 +51,9 @@ namespace CloudDriveWasm.Data
 
         public override async Task<List<CloudDriveFileUploadInfo>> GetUploadTasks(string filter)
         {
-            // The filter argument is not forwarded; this overload always asks for every task with
-            // page size 0, page 0 and an empty filter.
-            var ret = await cloudDriveService.GetUploadTasks(true, 0, 0, "");
+            // This overload asks for every task matching the filter, with page size 0 and page 0.
+            var ret = await cloudDriveService.GetUploadTasks(true, 0, 0, filter);
+
             return ret.Item5;
         }
 

@@ -188,7 +188,7 @@ public abstract class SelectableItemBase
             if (ext == null)
             {
                 // Lower-cased so lookups ignore case, e.g. "Photo.JPG" gives ".jpg".
-                ext = System.IO.Path.GetExtension(Name).ToLower();
+                ext = System.IO.Path.GetExtension(Name).ToLowerInvariant();
             }
 
             return ext;
@@ -257,10 +257,10 @@ public abstract class SelectableItemBase
             string latitudeRef = MetaData["GPS Latitude Ref"];
 
             var parts = longitudeStr.Split(' ');
-            // double.Parse follows the current culture, so the decimal separator depends on it.
-            double longitudeDegrees = double.Parse(parts[0].TrimEnd('°'));
-            double longitudeMinutes = double.Parse(parts[1].TrimEnd('\''));
-            double longitudeSeconds = double.Parse(parts[2].TrimEnd('"'));
+            // The metadata writes its numbers with a dot, so they are read in the invariant culture.
+            double longitudeDegrees = double.Parse(parts[0].TrimEnd('°'), System.Globalization.CultureInfo.InvariantCulture);
+            double longitudeMinutes = double.Parse(parts[1].TrimEnd('\''), System.Globalization.CultureInfo.InvariantCulture);
+            double longitudeSeconds = double.Parse(parts[2].TrimEnd('"'), System.Globalization.CultureInfo.InvariantCulture);
             double longitude = longitudeDegrees + longitudeMinutes / 60 + longitudeSeconds / 3600;
             // Any reference other than "E", including a missing one, counts as west.
             if (longitudeRef != "E")
@@ -269,9 +269,9 @@ public abstract class SelectableItemBase
             }
 
             parts = latitudeStr.Split(' ');
-            double latitudeDegrees = double.Parse(parts[0].TrimEnd('°'));
-            double latitudeMinutes = double.Parse(parts[1].TrimEnd('\''));
-            double latitudeSeconds = double.Parse(parts[2].TrimEnd('"'));
+            double latitudeDegrees = double.Parse(parts[0].TrimEnd('°'), System.Globalization.CultureInfo.InvariantCulture);
+            double latitudeMinutes = double.Parse(parts[1].TrimEnd('\''), System.Globalization.CultureInfo.InvariantCulture);
+            double latitudeSeconds = double.Parse(parts[2].TrimEnd('"'), System.Globalization.CultureInfo.InvariantCulture);
             double latitude = latitudeDegrees + latitudeMinutes / 60 + latitudeSeconds / 3600;
             if (latitudeRef != "N")
             {
@@ -492,9 +492,11 @@ public abstract class SelectableItemBase
 
         return FullPathName == (obj as SelectableItemBase).FullPathName;
     }
+    public override int GetHashCode() => FullPathName?.GetHashCode() ?? 0;
     /// <summary>
-    /// Null-safe counterpart of Equals. GetHashCode is not overridden to match it.
+    /// Null-safe counterpart of Equals.
     /// </summary>
+
     public static bool operator ==(SelectableItemBase f1, SelectableItemBase f2)
     {
         if (object.Equals(f1, null) && object.Equals(f2, null))

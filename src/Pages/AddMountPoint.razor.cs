@@ -337,10 +337,10 @@ namespace CloudDriveWasm.Pages
                         builder.OpenElement(164, "select");
                         // Same rule as ChangeDriveTypeDisabled, minus the canMountBoth check,
                         // which the enclosing if already covers. This select writes to the entry
-                        // but does not call UpdateMountInfo itself.
-                        builder.AddAttribute(165, "disabled", mi.Value.IsMounted || mi.Value.MountPoint == null || (hasDriveLetters && !mi.Value.MountPoint.EndsWith(':')));
+                        // and saves it like the other row handlers.
+                        builder.AddAttribute(165, "disabled", mi.Value.IsMounted || string.IsNullOrEmpty(mi.Value.MountPoint) || (hasDriveLetters && !mi.Value.MountPoint.EndsWith(':')));
                         builder.AddAttribute(166, "value", BindConverter.FormatValue<MountDriveType>(mi.Value.DriveType));
-                        builder.AddAttribute(167, "onchange", EventCallback.Factory.CreateBinder<MountDriveType>(this, value => mi.Value.DriveType = value, mi.Value.DriveType));
+                        builder.AddAttribute(167, "onchange", EventCallback.Factory.CreateBinder<MountDriveType>(this, async value => { mi.Value.DriveType = value; await MountDataManager.UpdateMountInfo(mi.Value.MountPoint, mi.Value, false); }, mi.Value.DriveType));
                         builder.SetUpdatesAttributeName("value");
                         foreach (object driveType in Enum.GetValues(typeof(MountDriveType)))
                         {
@@ -620,7 +620,8 @@ namespace CloudDriveWasm.Pages
         /// </summary>
         bool ChangeDriveTypeDisabled(MountInfo mi)
         {
-            return !canMountBoth || mi.IsMounted || mi.MountPoint == null || (hasDriveLetters && !mi.MountPoint.EndsWith(':'));
+            return !canMountBoth || mi.IsMounted || string.IsNullOrEmpty(mi.MountPoint) || (hasDriveLetters && !mi.MountPoint.EndsWith(':'));
+
         }
     }
 }

@@ -15,6 +15,8 @@ namespace CloudDriveWasm.Pages
         [Inject]
 
         private NavigationManager navman { get; set; }
+        [Inject]
+        private ToastService toastService { get; set; }
 
         protected override async Task OnInitializedAsync()
         {
@@ -29,15 +31,16 @@ namespace CloudDriveWasm.Pages
             {
                 try
                 {
-                    // A non-numeric expires_in, or a failed login, is swallowed by the empty
-                    // catch, so the user is redirected either way with no error shown.
+                    // A non-numeric expires_in, or a failed login, is shown as a toast, and the
+                    // user is redirected either way.
                     ulong time = ulong.Parse(expires_in);
                     await cloudDriveService.LoginAliyunDriveOAuth(refresh_token, access_token, time);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    toastService.ShowToast("Login Failed", ex is Grpc.Core.RpcException rex ? Program.GetErrorMessage(rex) : ex.Message, ToastLevel.Error);
                 }
+
             }
             // Returns to the site root and keeps the callback's scheme, host and port.
             navman.NavigateTo($"{uri.Scheme}://{uri.Host}:{uri.Port}");

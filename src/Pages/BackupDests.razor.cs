@@ -75,7 +75,7 @@ namespace CloudDriveWasm.Pages
                 builder.OpenElement(16, "span");
                 builder.AddAttribute(17, "style", "max-width: 90%; overflow:auto");
                 builder.OpenComponent<InputCheckbox>(18);
-                builder.AddAttribute(19, "id", "isenabled");
+                builder.AddAttribute(19, "id", "isenabled" + Backup.Destinations.IndexOf(dest));
                 builder.AddAttribute(20, "Value", dest.IsEnabled);
                 // The checkbox writes straight into the destination object, so unchecking disables
                 // that destination and does not remove it.
@@ -84,7 +84,8 @@ namespace CloudDriveWasm.Pages
                 builder.CloseComponent();
                 builder.AddMarkupContent(23, "\n");
                 builder.OpenElement(24, "label");
-                builder.AddAttribute(25, "for", "isenabled");
+                builder.AddAttribute(25, "for", "isenabled" + Backup.Destinations.IndexOf(dest));
+
                 builder.AddContent(26, dest.DestinationPath);
                 builder.CloseElement();
                 builder.CloseElement();

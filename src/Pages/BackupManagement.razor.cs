@@ -417,19 +417,22 @@ public class BackupManagement : ComponentBase
     {
         try
         {
-            // The flag is flipped before the call so the new value is the one sent. A failure is
-            // only written to the browser console, and the user sees no message.
+            // The flag is flipped before the call so the new value is the one sent. A failure
+            // flips it back and is only written to the browser console.
             backup.IsEnabled = !backup.IsEnabled;
             await cloudDriveService.BackupSetEnabled(backup.SourcePath, backup.IsEnabled);
         }
         catch (Grpc.Core.RpcException e)
         {
+            backup.IsEnabled = !backup.IsEnabled;
             Console.WriteLine(e.Message);
         }
         catch (Exception e)
         {
+            backup.IsEnabled = !backup.IsEnabled;
             Console.WriteLine(e.Message);
         }
+
     }
 
     private async Task RestartBackupScan(Backup backup)

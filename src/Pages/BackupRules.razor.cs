@@ -698,14 +698,16 @@ public class BackupRules : ComponentBase
     }
 
     /// <summary>
-    /// Replaces both lists on Backup with what the form holds, keeping the form's order. It can
-    /// throw part way through (see ToFileNameRule), leaving the filter rules already rewritten but
-    /// the schedules not.
+    /// Replaces both lists on Backup with what the form holds, keeping the form's order. The rules
+    /// are built before anything is cleared, so when one throws (see ToFileNameRule) Backup keeps
+    /// its old rules and schedules.
     /// </summary>
     public void SaveChanges()
     {
+        var fileBackupRules = fileBackupRuleViews.Select(x => x.ToFileNameRule()).ToList();
         Backup.FileBackupRules.Clear();
-        Backup.FileBackupRules.AddRange(fileBackupRuleViews.Select(x => x.ToFileNameRule()));
+        Backup.FileBackupRules.AddRange(fileBackupRules);
+
         Backup.TimeSchedules.Clear();
         Backup.TimeSchedules.AddRange(timeScheduleViews.Select(x => x.ToTimeSchedule()));
     }

@@ -99,12 +99,16 @@ namespace CloudDriveWasm.Pages
             builder.AddMarkupContent(32, "\n");
             builder.OpenElement(33, "span");
             builder.AddAttribute(34, "class", $"badge {GetWatcherStatusBadgeClass()} rounded-pill");
+            builder.AddAttribute(82, "style", "cursor: pointer;");
+            builder.AddAttribute(83, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () =>
+            {
+                showWatcherStatusMessage = !showWatcherStatusMessage;
+            }));
             builder.AddContent(35, GetWatcherStatusText());
             builder.CloseElement();
             builder.CloseElement();
 
-            // Nothing in the shown code sets this flag, so the watcher message stays hidden unless
-            // it is changed elsewhere.
+            // The watcher message shows after the user toggles the watcher badge.
             if (!string.IsNullOrEmpty(backupStatus.WatcherStatusMessage) && showWatcherStatusMessage)
             {
                 builder.OpenElement(36, "div");
@@ -179,7 +183,7 @@ namespace CloudDriveWasm.Pages
                 builder.OpenElement(74, "tbody");
                 // Newest first. Every row shares sequence 75 and has no key, so rows are diffed by
                 // position and may be reused for different errors after each poll.
-                foreach (TaskError error in backupStatus.Errors.OrderByDescending(e => e.Time.ToDateTime()))
+                foreach (TaskError error in backupStatus.Errors.OrderByDescending(e => e.Time?.ToDateTime()))
                 {
                     builder.OpenElement(75, "tr");
                     builder.OpenElement(76, "td");
@@ -226,8 +230,16 @@ namespace CloudDriveWasm.Pages
         {
             while (doRefresh)
             {
-                // A failed call ends the loop for good, since nothing catches the exception.
-                backupStatus = await cloudDriveService.BackupGetStatus(SourcePath);
+                // A failed call is logged and the next poll tries again.
+                try
+                {
+                    backupStatus = await cloudDriveService.BackupGetStatus(SourcePath);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("BackupGetStatus Error: " + ex.Message);
+                }
+
                 // InvokeAsync marshals the re-render onto the renderer's context, since the loop
                 // runs outside an event handler.
                 await InvokeAsync(StateHasChanged);

@@ -16,7 +16,8 @@ namespace CloudDriveWasm.Pages
     /// fixed and unique within its own level.
     /// </summary>
     [Route("/change-email-password")]
-    public class ChangeEmailAndPassword : ComponentBase
+    public class ChangeEmailAndPassword : ComponentBase, IDisposable
+
     {
         /// <summary>
         /// Page-scoped CSS, added as raw markup at the end of the render tree. The flash-success

@@ -41,6 +41,8 @@ namespace CloudDriveWasm.Pages
         public EventCallback<SelectableItemBase> FileClicked { get; set; }
 
         ElementReference myref;
+        bool nameSelected;
+
 
         /// <summary>
         /// Exposes the captured element so the owner can scroll to or focus it. It is the default
@@ -107,17 +109,23 @@ namespace CloudDriveWasm.Pages
 
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
-            // Runs after every render, so while EditMode is true the base name is selected again
-            // on each rerender.
+            // Runs after every render; the base name is selected only on the first render in edit
+            // mode, so later keystrokes are not replaced.
             if(TheFile.EditMode)
             {
                 Console.WriteLine("OnAfterRenderAsync EditMode = true");
-                await SelectFileNameWithoutExtension();
+                if (!nameSelected)
+                {
+                    nameSelected = true;
+                    await SelectFileNameWithoutExtension();
+                }
             }
             else
             {
+                nameSelected = false;
                 Console.WriteLine("OnAfterRenderAsync EditMode = false");
             }
+
         }
 
         public async Task Rename()

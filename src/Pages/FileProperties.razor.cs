@@ -74,8 +74,9 @@ namespace CloudDriveWasm.Pages
             try
             {
                 await CurrentItem.GetMetaData(token);
-                // A successful read re-renders only when it produced at least one entry.
-                if (CurrentItem.MetaData?.Count > 0)
+                // A successful read re-renders, also when it produced no entry.
+                if (CurrentItem.MetaData != null)
+
                 {
                     await InvokeAsync(() => StateHasChanged());
                 }

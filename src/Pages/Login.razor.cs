@@ -67,10 +67,13 @@ namespace CloudDriveWasm.Pages
             {
                 try
                 {
-                    // Account is recorded once LoginToServer returns without throwing, whatever
-                    // bool it returns.
+                    // Account is recorded only when LoginToServer reports success; a false result
+                    // shows the same message as rejected credentials.
                     bSucceed = await CloudDriveService.LoginToServer(ServerUrl, loginData.Email, loginData.Password, syncToCloud);
-                    Program.AccountStatus.Account = loginData.Email;
+                    if (bSucceed)
+                        Program.AccountStatus.Account = loginData.Email;
+                    else
+                        errMsg = L["invalid user name or password"];
                 }
                 catch (Grpc.Core.RpcException ex)
                 {
@@ -293,7 +296,8 @@ namespace CloudDriveWasm.Pages
 
         private static bool IsValidEmail(string email)
         {
-            var pattern = @"^[^@\s]+@[^@\s]+\.(com|net|org|gov)$";
+            var pattern = @"^[^@\s]+@[^@\s]+\.[^@\s]+$";
+
             return System.Text.RegularExpressions.Regex.IsMatch(email, pattern, RegexOptions.IgnoreCase);
         }
     }

@@ -130,7 +130,7 @@ namespace CloudDriveWasm.Pages
             string tmpfoldername = dname;
             int i = 1;
             // The child list must be present before the loop checks names against it.
-            if (selected.Children == null) selected.LoadChildren();
+            if (selected.Children == null) await selected.LoadChildren();
             // Names are compared case-insensitively. Candidates run "New Folder", then "New Folder
             // (1)", "New Folder (2)"…; if the first two exist, "New Folder (2)" is used.
             while (selected.Children.Where(x => x.Name.ToLower() == tmpfoldername.ToLower()).Count() > 0)

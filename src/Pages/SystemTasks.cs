@@ -543,7 +543,8 @@ using System.Diagnostics.CodeAnalysis;
                 __builder.AddContent(108, 
 #nullable restore
 #line 49 "C:\Users\garrorex\Documents\GitHub\CloudDriveWasm\CloudDriveWasm\Pages\SystemTasks.razor"
-                                      L["Start at: {0}", t.StartTime.ToDateTime().ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss")]
+                                      L["Start at: {0}", t.StartTime?.ToDateTime().ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss")]
+
 
 #line default
 #line hidden

@@ -368,11 +368,14 @@ namespace CloudDriveWasm.Pages
                 // gives 3 pages.
                 var pageCount = (int)Math.Ceiling(((double)count) / _pageSize);
                 // When the list has shrunk below the current page, _page is pulled back to the
-                // last page for the pager and the next fetch. Zero pages leaves _page unchanged.
+                // last page and that page is fetched. Zero pages leaves _page unchanged.
                 if (pageCount < _page && pageCount > 0)
                 {
                     _page = pageCount;
+                    await GetData();
+                    return;
                 }
+
                 // Selection survives refreshes by matching rows on FullPathName. Rows no longer
                 // returned are dropped with their check state.
                 resultList.RemoveAll(x => !uploadTasks.ContainsKey(x.FileUploadInfo.FullPathName));

@@ -113,15 +113,17 @@ namespace CloudDriveWasm.Pages
 
         private async Task OnWebDavToggleChanged(ChangeEventArgs e)
         {
+            bool applied = false;
             try
             {
                 // The flag is set before the server call so the button flips at once. The catch
-                // block negates it again, which restores the old value only because this
-                // assignment has already run.
+                // block negates it again when the server did not take it, which restores the old
+                // value only because this assignment has already run.
                 webdavEnabled = (bool)e.Value;
 
                 // Call SetDavServerConfig
                 await cloudDriveService.SetDavServerConfig(enabelDavServer: webdavEnabled);
+                applied = true;
 
                 // After changing, fetch updated settings from server if needed
                 if (webdavEnabled)
@@ -147,8 +149,10 @@ namespace CloudDriveWasm.Pages
             }
             catch (Exception ex)
             {
-                // Revert toggle on error
-                webdavEnabled = !webdavEnabled;
+                // Revert toggle on error, unless only the fetch after it failed
+                if (!applied)
+                    webdavEnabled = !webdavEnabled;
+
                 Console.WriteLine("Error toggling WebDAV: " + ex.Message);
                 StateHasChanged();
             }
@@ -258,10 +262,19 @@ namespace CloudDriveWasm.Pages
         // Configuration handlers
         private async Task OnAnonymousEnabledChanged(ChangeEventArgs e)
         {
-            // Each handler sends only the one field that changed. Unlike the server toggle, the
-            // local value is not reverted if the call throws.
+            // Each handler sends only the one field that changed. Like the server toggle, the
+            // local value is reverted if the call throws.
             anonymousEnabled = (bool)e.Value;
-            await cloudDriveService.SetDavServerConfig(enableAnonymousAccess: anonymousEnabled);
+            try
+            {
+                await cloudDriveService.SetDavServerConfig(enableAnonymousAccess: anonymousEnabled);
+            }
+            catch (Exception ex)
+            {
+                // Revert on error, so the page shows what the server holds
+                anonymousEnabled = !anonymousEnabled;
+                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
+            }
             StateHasChanged();
         }
 
@@ -269,36 +282,83 @@ namespace CloudDriveWasm.Pages
         {
             // A text input's change event fires when the value is committed, not on every
             // keystroke. A null value becomes "/", but an empty string is sent as-is.
+            var oldPath = anonymousRootPath;
             anonymousRootPath = e.Value?.ToString() ?? "/";
-            await cloudDriveService.SetDavServerConfig(anonymousRootPath: anonymousRootPath);
+            try
+            {
+                await cloudDriveService.SetDavServerConfig(anonymousRootPath: anonymousRootPath);
+            }
+            catch (Exception ex)
+            {
+                // Revert on error, so the page shows what the server holds
+                anonymousRootPath = oldPath;
+                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
+            }
             StateHasChanged();
         }
 
         private async Task OnAnonymousReadonlyChanged(ChangeEventArgs e)
         {
             anonymousReadonly = (bool)e.Value;
-            await cloudDriveService.SetDavServerConfig(anonymousReadOnly: anonymousReadonly);
+            try
+            {
+                await cloudDriveService.SetDavServerConfig(anonymousReadOnly: anonymousReadonly);
+            }
+            catch (Exception ex)
+            {
+                // Revert on error, so the page shows what the server holds
+                anonymousReadonly = !anonymousReadonly;
+                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
+            }
             StateHasChanged();
         }
 
         private async Task OnCloudDriveAccountEnabledChanged(ChangeEventArgs e)
         {
             cloudDriveAccountEnabled = (bool)e.Value;
-            await cloudDriveService.SetDavServerConfig(enableClouddriveAccountAccess: cloudDriveAccountEnabled);
+            try
+            {
+                await cloudDriveService.SetDavServerConfig(enableClouddriveAccountAccess: cloudDriveAccountEnabled);
+            }
+            catch (Exception ex)
+            {
+                // Revert on error, so the page shows what the server holds
+                cloudDriveAccountEnabled = !cloudDriveAccountEnabled;
+                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
+            }
             StateHasChanged();
         }
 
         private async Task OnCloudDriveAccountRootPathChanged(ChangeEventArgs e)
         {
+            var oldPath = cloudDriveAccountRootPath;
             cloudDriveAccountRootPath = e.Value?.ToString() ?? "/";
-            await cloudDriveService.SetDavServerConfig(clouddriveAccountRootPath: cloudDriveAccountRootPath);
+            try
+            {
+                await cloudDriveService.SetDavServerConfig(clouddriveAccountRootPath: cloudDriveAccountRootPath);
+            }
+            catch (Exception ex)
+            {
+                // Revert on error, so the page shows what the server holds
+                cloudDriveAccountRootPath = oldPath;
+                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
+            }
             StateHasChanged();
         }
 
         private async Task OnCloudDriveAccountReadonlyChanged(ChangeEventArgs e)
         {
             cloudDriveAccountReadonly = (bool)e.Value;
-            await cloudDriveService.SetDavServerConfig(clouddriveAccountReadOnly: cloudDriveAccountReadonly);
+            try
+            {
+                await cloudDriveService.SetDavServerConfig(clouddriveAccountReadOnly: cloudDriveAccountReadonly);
+            }
+            catch (Exception ex)
+            {
+                // Revert on error, so the page shows what the server holds
+                cloudDriveAccountReadonly = !cloudDriveAccountReadonly;
+                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
+            }
             StateHasChanged();
         }
 

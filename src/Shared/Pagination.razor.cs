@@ -45,8 +45,8 @@ public class Pagination : ComponentBase
         }
         set {
             // Out-of-range entries are dropped silently, so with TotalPages 5 typing 9 leaves the
-            // page unchanged and raises no event.
-            if (value >= 1 && value <= TotalPages)
+            // page unchanged and raises no event; so is the current page.
+            if (value >= 1 && value <= TotalPages && value != CurrentPage)
             {
                 CurrentPage = value;
                 // Not awaited, so the setter returns before the parent handles the change.
@@ -185,9 +185,8 @@ public class Pagination : ComponentBase
     protected override async Task OnParametersSetAsync()
     {
         // 确保当前页面在有效范围内
-        if (CurrentPage > TotalPages)
+        if (CurrentPage > TotalPages && TotalPages > 0)
         {
-            // If TotalPages is 0 this sets CurrentPage to 0 and reports 0 to the parent.
             CurrentPage = TotalPages;
             await OnPageChanged.InvokeAsync(TotalPages);
         }
@@ -197,8 +196,8 @@ public class Pagination : ComponentBase
             await OnPageChanged.InvokeAsync(1);
         }
         
-        // Assigning through the setter raises OnPageChanged again whenever the value is in range,
-        // even if nothing changed.
+        // Assigning through the setter raises no event, since the value is the current page.
         InputPageNumber = CurrentPage;
+
     }
 }

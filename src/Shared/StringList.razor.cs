@@ -138,21 +138,21 @@ public class StringList : ComponentBase
         builder.AddAttribute(20, "class", "input-container");
         builder.OpenElement(21, "input");
         builder.AddAttribute(22, "type", "text");
-        // Enter adds the item without a click; the onchange binder on the same input is expected
-        // to update newItemText before this runs.
+        // Enter adds the item without a click; the oninput binder on the same input has already
+        // updated newItemText with each keystroke.
         builder.AddAttribute(23, "onkeypress", EventCallback.Factory.Create<KeyboardEventArgs>(this, OnKeyPress));
         builder.AddAttribute(24, "class", "form-control");
         builder.AddAttribute(25, "placeholder", L["Add new item..."].Value);
         builder.AddAttribute(26, "value", BindConverter.FormatValue(newItemText));
-        builder.AddAttribute(27, "onchange", EventCallback.Factory.CreateBinder(this, (string value) => newItemText = value, newItemText));
+        builder.AddAttribute(27, "oninput", EventCallback.Factory.CreateBinder(this, (string value) => newItemText = value, newItemText));
         builder.SetUpdatesAttributeName("value");
         builder.CloseElement();
         builder.AddMarkupContent(28, "\n    ");
         builder.OpenElement(29, "button");
         builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, AddItem));
         builder.AddAttribute(31, "class", "add-button");
-        // Disabled state is evaluated at render time, so it only refreshes after onchange commits
-        // the text.
+        // Disabled state is evaluated at render time, so it refreshes as the text is typed.
+
         builder.AddAttribute(32, "disabled", string.IsNullOrWhiteSpace(newItemText));
         builder.AddMarkupContent(33, "<i class=\"fas fa-plus\"></i>");
         builder.CloseElement();

@@ -325,24 +325,34 @@ namespace CloudDriveWasm.Shared
         public void StartPushTask()
         {
             StopPushTask();
-            pushTask = DoPushTaskCount();
+            pushTask = DoPushTaskCount(pushLoop);
         }
 
+        /// <summary>
+        /// A running loop is told to end by a new loop number and its stream is cancelled; the
+        /// next connected pass of a new loop makes a fresh token source.
+        /// </summary>
         public void StopPushTask()
         {
             if (pushTask != null)
             {
                 if(!pushTask.IsCompleted)
-                    pushTask.Dispose();
+                {
+                    pushLoop++;
+                    pushTokenSource?.Cancel();
+                    pushTokenSource = null;
+                }
             }
         }
 
         Task pushTask;
-        private async Task DoPushTaskCount()
+        int pushLoop;
+        private async Task DoPushTaskCount(int loop)
         {
-            // The loop ends only after Dispose clears keepRunning. While disconnected it checks
-            // again every second.
-            while (keepRunning)
+            // The loop ends after Dispose clears keepRunning or StopPushTask moves to a new loop
+            // number. While disconnected it checks again every second.
+            while (keepRunning && loop == pushLoop)
+
             {
                 try
                 {
@@ -433,7 +443,8 @@ namespace CloudDriveWasm.Shared
                 catch (Exception ex)
                 {
                     // Any failure, including cancellation, is logged and retried after 100 ms. The
-                    // loop does not exit on an exception, only when keepRunning is false.
+                    // loop does not exit on an exception, only when its while condition fails.
+
                     System.Console.WriteLine(ex.ToString());
                     await Task.Delay(100);
                 }

@@ -210,7 +210,17 @@ public class BackupsTests : IClassFixture<StandInFixture>
         var rule = Assert.Single(Assert.Single(await ctx.Service.BackupGetAll()).Backup.FileBackupRules);
         Assert.True(rule.IsBlackList);
         Assert.Equal("txt", rule.Extensions);
+
+        // The rule turned into a MinSize that is no number is refused before anything changes.
+        cut.Find("button[title='Modify Rules']").Click();
+        cut.WaitForAssertion(() => cut.FindAll("select").Last(s => s.InnerHtml.Contains("MinSize")).Change("MinSize"));
+
+        cut.Find("input[placeholder='e.g. 1024']").Change("abc");
+        Assert.Throws<FormatException>(() => Button(cut, "Apply").Click());
+        Assert.Equal("txt", Assert.Single(cut.FindComponent<BackupRules>().Instance.Backup.FileBackupRules).Extensions);
+        Assert.Single(Assert.Single(await ctx.Service.BackupGetAll()).Backup.FileBackupRules);
     }
+
 
     [Fact]
     public async Task DeletingTheSourceAfterBackupForcesKeepInTheDestination()

@@ -366,4 +366,35 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         cut.WaitForAssertion(() => Assert.Equal(new[] { "b.txt" }, Listed(cut)), Wait);
         cts.Cancel();
     }
+
+    [Fact]
+    public async Task TreeNodeShowsAFailedLoadAndOpensWhenItsGlyphLoadsTheChildren()
+    {
+        using var ctx = new BunitContext();
+        var children = new Dictionary<string, IEnumerable<string>>();
+        var expanded = new HashSet<string>();
+        var loads = 0;
+        var cut = ctx.Render<Shared.TreeView.TreeView<string>>(p => p
+            .Add(t => t.RootNode, "root")
+            .Add(t => t.IsNodeExpandedCallback, n => expanded.Contains(n))
+            .Add(t => t.ExpandStateChanged, (Shared.TreeView.ExpandedStateChangedArgs<string> a) => { if (a.NewState) expanded.Add(a.Node); else expanded.Remove(a.Node); })
+            .Add(t => t.GetChildNodesCallback, n => children.GetValueOrDefault(n))
+            .Add(t => t.LoadChildNodesCallback, async n =>
+            {
+                await Task.Yield();
+                // The first load fails, as when the folder can't be listed; the next one succeeds.
+                if (loads++ == 0)
+                    throw new InvalidOperationException("listing failed");
+                return children[n] = new[] { n + "/child" };
+            })
+            .Add(t => t.DragOverCallback, n => "")
+            .Add(t => t.NodeTemplate, n => b => b.AddContent(0, n)));
+
+        cut.WaitForAssertion(() => Assert.Contains("fa-exclamation", cut.Find(".treeview-node > span").ClassName), Wait);
+        await cut.InvokeAsync(() => cut.Find(".treeview-node").Click());
+        await cut.InvokeAsync(() => cut.Find(".treeview-node > span").Click());
+
+        cut.WaitForAssertion(() => Assert.Contains("child", cut.Find(".treeview-ul .treeview-ul").TextContent), Wait);
+        Assert.Contains("fa-angle-down", cut.Find(".treeview-node > span").ClassName);
+    }
 }

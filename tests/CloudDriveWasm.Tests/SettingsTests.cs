@@ -92,9 +92,10 @@ public class SettingsTests : IClassFixture<StandInFixture>
         var cut = await Settings(ctx);
 
         await Change(cut, "#dirCachePersistence", true);
-        await Change(cut, "input[placeholder='Add new item...']", "backup.exe");
-        await cut.Find(".add-button").ClickAsync(new());
-        await Change(cut, "input[placeholder='Add new item...']", "indexer");
+        // Typed text is taken as it is typed: Enter adds it, as the + button does.
+        await cut.Find("input[placeholder='Add new item...']").InputAsync(new ChangeEventArgs { Value = "backup.exe" });
+        await cut.Find("input[placeholder='Add new item...']").KeyPressAsync(new Microsoft.AspNetCore.Components.Web.KeyboardEventArgs { Key = "Enter" });
+        await cut.Find("input[placeholder='Add new item...']").InputAsync(new ChangeEventArgs { Value = "indexer" });
         await cut.Find(".add-button").ClickAsync(new());
         await cut.FindAll(".badge-delete")[0].ClickAsync(new());
 
@@ -115,7 +116,7 @@ public class SettingsTests : IClassFixture<StandInFixture>
         Assert.NotEmpty(cut.FindAll(".nav-link .fa-exclamation-triangle"));
         await Change(cut, "#maxPreProcessTasksInput", "3");
         await cut.FindAll(".tab-content input[type=number]")[4].ChangeAsync(new ChangeEventArgs { Value = "30" });
-        await Change(cut, "input[placeholder='Add new item...']", ".part");
+        await cut.Find("input[placeholder='Add new item...']").InputAsync(new ChangeEventArgs { Value = ".part" });
         await cut.Find(".add-button").ClickAsync(new());
 
         var original = (await ctx.Service.GetSystemSettings()).MaxProcessTasks;
@@ -203,6 +204,10 @@ public class SettingsTests : IClassFixture<StandInFixture>
         await Change(cut, "#cloudDriveAccountReadonly", true);
         await Change(cut, "#anonymousEnabled", true);
         await Change(cut, "#anonymousRootPath", "/public");
+        // A path the server refuses leaves the field showing the one it holds.
+        await Change(cut, "#anonymousRootPath", "public");
+        Assert.Equal("/public", cut.Find("#anonymousRootPath").GetAttribute("value"));
+
         await Change(cut, "#anonymousReadonly", true);
 
         var config = await ctx.Service.GetWebDavServerConfig();

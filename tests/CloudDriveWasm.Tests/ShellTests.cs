@@ -99,7 +99,9 @@ public class ShellTests : IClassFixture<StandInFixture>
     [Fact]
     public async Task ResetByEmailCodeAfterConfirmingSetsTheNewPassword()
     {
-        var (_, user, _) = await standIn.SignIn();
+        // An address on a country-code domain.
+        var user = NewUser().Replace(".com", ".de");
+        await CloudDriveService.RegisterToServer(standIn.Url, user, "old-pass");
         using var ctx = new AppTestContext(new CloudDriveService(), user);
         var (host, _) = await ShowLogin(ctx, standIn.Url);
 
@@ -160,7 +162,17 @@ public class ShellTests : IClassFixture<StandInFixture>
         host.WaitForAssertion(() => Assert.Contains("(Web" + Program.Version + ")", host.Find(".navbar-brand").TextContent), TimeSpan.FromSeconds(30));
         Assert.True(Program.MembershipNeedsAttention());
         Assert.Contains("!", host.FindComponent<TopNavMenu>().Markup);
+
+        // Starting the push loop again replaces the running one, and messages still arrive.
+        await host.InvokeAsync(() => host.FindComponent<TopNavMenu>().Instance.StartPushTask());
+        for (var i = 0; i < 100 && !host.Find(".navbar-brand").TextContent.Contains("9.9.9"); i++)
+        {
+            State.Push(new CloudDriveSrv.Protos.CloudDrivePushMessage { MessageType = CloudDriveSrv.Protos.CloudDrivePushMessage.Types.MessageType.UpdateStatus, UpdateStatus = new CloudDriveSrv.Protos.UpdateStatus { ClouddriveVersion = "9.9.9" } });
+            await Task.Delay(300);
+        }
+        Assert.Contains(" 9.9.9(Web", host.Find(".navbar-brand").TextContent);
     }
+
 
     [Fact]
     public async Task ToastServiceShowsAndHidesTheToast()

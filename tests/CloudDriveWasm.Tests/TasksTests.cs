@@ -174,6 +174,19 @@ public class TasksTests : IClassFixture<StandInFixture>
     }
 
     [Fact]
+    public void PagerReportsOnlyAChosenPageNotParametersComingBackUnchanged()
+    {
+        using var ctx = new BunitContext();
+        var pages = new List<int>();
+        var cut = ctx.Render<Pagination>(p => p.Add(x => x.CurrentPage, 2).Add(x => x.TotalPages, 3).Add(x => x.OnPageChanged, (int page) => pages.Add(page)));
+        // The upload list passes the same page back after it has loaded it.
+        cut.Render(p => p.Add(x => x.CurrentPage, 2).Add(x => x.TotalPages, 3));
+        cut.FindAll("button.page-link").Single(b => b.TextContent == "3").Click();
+
+        Assert.Equal(new[] { 3 }, pages);
+    }
+
+    [Fact]
     public async Task UploadsArePausedResumedAndCancelledAllOrSelected()
     {
         using var ctx = await AppTestContext.SignedIn(standIn);

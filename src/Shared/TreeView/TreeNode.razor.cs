@@ -48,22 +48,23 @@ namespace CloudDriveWasm.Shared.TreeView
         {
             get
             {
-                // Read the children once so every check below sees the same collection. The null
-                // test must come first, because Any() would throw on null. The leaf test comes
+                // Read the children once so every check below sees the same collection. The error
+                // test comes first, because a failed load leaves the children null. The null
+                // test must come before Any(), which would throw on null. The leaf test comes
                 // before the expanded test, so an empty node shows a blank spacer even when it is
                 // marked expanded.
                 IEnumerable<TNode>? childNodes = ChildNodes;
-
-                // Indicates that the node hasn't been loaded yet
-                if (childNodes == null)
-                {
-                    return "fa fa-angle-right icon-visible spinner";
-                }
 
                 //Indicates that an error occurred while loading
                 if (!string.IsNullOrWhiteSpace(LoadErrorMessage))
                 {
                     return "fa fa-exclamation icon-visible";
+                }
+
+                // Indicates that the node hasn't been loaded yet
+                if (childNodes == null)
+                {
+                    return "fa fa-angle-right icon-visible spinner";
                 }
 
                 //Indicates a leaf node with no child control nodes
@@ -95,16 +96,16 @@ namespace CloudDriveWasm.Shared.TreeView
             {
                 IEnumerable<TNode>? childNodes = ChildNodes;
 
-                // Indicates that the node hasn't been loaded yet
-                if (childNodes == null)
-                {
-                    return "Loading";
-                }
-
                 //Indicates that an error occurred while loading
                 if (!string.IsNullOrWhiteSpace(LoadErrorMessage))
                 {
                     return "Error";
+                }
+
+                // Indicates that the node hasn't been loaded yet
+                if (childNodes == null)
+                {
+                    return "Loading";
                 }
 
                 //Indicates a leaf node with no child control nodes
@@ -130,10 +131,10 @@ namespace CloudDriveWasm.Shared.TreeView
             {
                 if (!IsSelected)
                 {
-                    return "";
+                    return StyleHead;
                 }
 
-                return " background-color: skyblue";
+                return StyleHead + " background-color: skyblue";
             }
         }
 
@@ -170,6 +171,9 @@ namespace CloudDriveWasm.Shared.TreeView
         private async Task OnExpandCollapse_Clicked()
         {
             IEnumerable<TNode>? childItems = ChildNodes;
+            // A node whose children arrive with this click opens, even if a row click has
+            // already marked it expanded.
+            bool loadedNow = childItems == null;
 
             // Children are fetched only on the first click. Afterwards the tree's cached
             // collection is used.
@@ -197,7 +201,7 @@ namespace CloudDriveWasm.Shared.TreeView
             }
 
             // When clicked, expand or collapse the node
-            await SetExpanded(!IsExpanded);
+            await SetExpanded(loadedNow || !IsExpanded);
         }
 
         #endregion
@@ -239,7 +243,8 @@ namespace CloudDriveWasm.Shared.TreeView
             // the node.
             __builder.AddElementReferenceCapture(3, new Action<ElementReference>(__value => Tree.memberRef[Node] = __value));
             __builder.OpenElement(4, "div");
-            __builder.AddAttribute(5, "class", "treeview-node");
+            __builder.AddAttribute(5, "class", "treeview-node " + dropClass);
+
             __builder.AddAttribute(6, "style", Style);
             __builder.AddAttribute(7, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnSelected_Clicked));
             __builder.AddAttribute(8, "ondragover", Tree.DragOverCallback(Node));
