@@ -247,7 +247,6 @@ namespace CloudDriveWasm
             // decimal point, whatever the current culture.
             if (!double.TryParse(digits, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out res)) return 0;
 
-
             int p = 0;
             // Only the character right after the number is read. "1.5 GB" sees a space and is not
             // scaled. Unknown letters leave the multiplier at 1.

@@ -679,7 +679,6 @@ namespace CloudDriveWasm.Client
                 Console.WriteLine(ex.Message);
                 return false;
             }
-
         }
 
         public async Task<bool> Mount(string mountpoint)

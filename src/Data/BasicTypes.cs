@@ -312,7 +312,6 @@ namespace CloudDriveWasm.Data
                 // ".jpg".
                 string ext = Path.GetExtension(f.Name).ToLowerInvariant();
 
-
                 if (MimeTypeMap.ImageExtensions.Contains(ext))
                     return baseAddress + "photo32.png";
                 else if (MimeTypeMap.VideoExtensions.Contains(ext))

@@ -53,7 +53,6 @@ namespace CloudDriveWasm.Data
         {
             // This overload asks for every task matching the filter, with page size 0 and page 0.
             var ret = await cloudDriveService.GetUploadTasks(true, 0, 0, filter);
-
             return ret.Item5;
         }
 

@@ -496,7 +496,6 @@ public abstract class SelectableItemBase
     /// <summary>
     /// Null-safe counterpart of Equals.
     /// </summary>
-
     public static bool operator ==(SelectableItemBase f1, SelectableItemBase f2)
     {
         if (object.Equals(f1, null) && object.Equals(f2, null))

@@ -621,7 +621,6 @@ namespace CloudDriveWasm.Pages
         bool ChangeDriveTypeDisabled(MountInfo mi)
         {
             return !canMountBoth || mi.IsMounted || string.IsNullOrEmpty(mi.MountPoint) || (hasDriveLetters && !mi.MountPoint.EndsWith(':'));
-
         }
     }
 }

@@ -40,7 +40,6 @@ namespace CloudDriveWasm.Pages
                 {
                     toastService.ShowToast("Login Failed", ex is Grpc.Core.RpcException rex ? Program.GetErrorMessage(rex) : ex.Message, ToastLevel.Error);
                 }
-
             }
             // Returns to the site root and keeps the callback's scheme, host and port.
             navman.NavigateTo($"{uri.Scheme}://{uri.Host}:{uri.Port}");

@@ -85,7 +85,6 @@ namespace CloudDriveWasm.Pages
                 builder.AddMarkupContent(23, "\n");
                 builder.OpenElement(24, "label");
                 builder.AddAttribute(25, "for", "isenabled" + Backup.Destinations.IndexOf(dest));
-
                 builder.AddContent(26, dest.DestinationPath);
                 builder.CloseElement();
                 builder.CloseElement();

@@ -432,7 +432,6 @@ public class BackupManagement : ComponentBase
             backup.IsEnabled = !backup.IsEnabled;
             Console.WriteLine(e.Message);
         }
-
     }
 
     private async Task RestartBackupScan(Backup backup)

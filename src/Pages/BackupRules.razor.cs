@@ -707,7 +707,6 @@ public class BackupRules : ComponentBase
         var fileBackupRules = fileBackupRuleViews.Select(x => x.ToFileNameRule()).ToList();
         Backup.FileBackupRules.Clear();
         Backup.FileBackupRules.AddRange(fileBackupRules);
-
         Backup.TimeSchedules.Clear();
         Backup.TimeSchedules.AddRange(timeScheduleViews.Select(x => x.ToTimeSchedule()));
     }

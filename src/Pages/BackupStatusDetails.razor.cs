@@ -239,7 +239,6 @@ namespace CloudDriveWasm.Pages
                 {
                     Console.WriteLine("BackupGetStatus Error: " + ex.Message);
                 }
-
                 // InvokeAsync marshals the re-render onto the renderer's context, since the loop
                 // runs outside an event handler.
                 await InvokeAsync(StateHasChanged);

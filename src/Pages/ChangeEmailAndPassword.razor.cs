@@ -17,7 +17,6 @@ namespace CloudDriveWasm.Pages
     /// </summary>
     [Route("/change-email-password")]
     public class ChangeEmailAndPassword : ComponentBase, IDisposable
-
     {
         /// <summary>
         /// Page-scoped CSS, added as raw markup at the end of the render tree. The flash-success

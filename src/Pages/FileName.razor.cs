@@ -43,7 +43,6 @@ namespace CloudDriveWasm.Pages
         ElementReference myref;
         bool nameSelected;
 
-
         /// <summary>
         /// Exposes the captured element so the owner can scroll to or focus it. It is the default
         /// value until the first render.
@@ -125,7 +124,6 @@ namespace CloudDriveWasm.Pages
                 nameSelected = false;
                 Console.WriteLine("OnAfterRenderAsync EditMode = false");
             }
-
         }
 
         public async Task Rename()

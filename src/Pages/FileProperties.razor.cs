@@ -76,7 +76,6 @@ namespace CloudDriveWasm.Pages
                 await CurrentItem.GetMetaData(token);
                 // A successful read re-renders, also when it produced no entry.
                 if (CurrentItem.MetaData != null)
-
                 {
                     await InvokeAsync(() => StateHasChanged());
                 }

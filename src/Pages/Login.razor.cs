@@ -297,7 +297,6 @@ namespace CloudDriveWasm.Pages
         private static bool IsValidEmail(string email)
         {
             var pattern = @"^[^@\s]+@[^@\s]+\.[^@\s]+$";
-
             return System.Text.RegularExpressions.Regex.IsMatch(email, pattern, RegexOptions.IgnoreCase);
         }
     }

@@ -100,7 +100,6 @@ namespace CloudDriveWasm.Pages
                     // Only a true result reports completion to the host page; false leaves the
                     // form open with a message.
                     await InvokeAsync(() => OnLoginComplete.InvokeAsync(true));
-
                 }
                 else
                 {

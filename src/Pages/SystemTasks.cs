@@ -545,7 +545,6 @@ using System.Diagnostics.CodeAnalysis;
 #line 49 "C:\Users\garrorex\Documents\GitHub\CloudDriveWasm\CloudDriveWasm\Pages\SystemTasks.razor"
                                       L["Start at: {0}", t.StartTime?.ToDateTime().ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss")]
 
-
 #line default
 #line hidden
 #nullable disable

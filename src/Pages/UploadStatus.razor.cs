@@ -375,7 +375,6 @@ namespace CloudDriveWasm.Pages
                     await GetData();
                     return;
                 }
-
                 // Selection survives refreshes by matching rows on FullPathName. Rows no longer
                 // returned are dropped with their check state.
                 resultList.RemoveAll(x => !uploadTasks.ContainsKey(x.FileUploadInfo.FullPathName));

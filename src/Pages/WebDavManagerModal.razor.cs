@@ -152,7 +152,6 @@ namespace CloudDriveWasm.Pages
                 // Revert toggle on error, unless only the fetch after it failed
                 if (!applied)
                     webdavEnabled = !webdavEnabled;
-
                 Console.WriteLine("Error toggling WebDAV: " + ex.Message);
                 StateHasChanged();
             }

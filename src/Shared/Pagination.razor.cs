@@ -198,6 +198,5 @@ public class Pagination : ComponentBase
         
         // Assigning through the setter raises no event, since the value is the current page.
         InputPageNumber = CurrentPage;
-
     }
 }

@@ -152,7 +152,6 @@ public class StringList : ComponentBase
         builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, AddItem));
         builder.AddAttribute(31, "class", "add-button");
         // Disabled state is evaluated at render time, so it refreshes as the text is typed.
-
         builder.AddAttribute(32, "disabled", string.IsNullOrWhiteSpace(newItemText));
         builder.AddMarkupContent(33, "<i class=\"fas fa-plus\"></i>");
         builder.CloseElement();

@@ -352,7 +352,6 @@ namespace CloudDriveWasm.Shared
             // The loop ends after Dispose clears keepRunning or StopPushTask moves to a new loop
             // number. While disconnected it checks again every second.
             while (keepRunning && loop == pushLoop)
-
             {
                 try
                 {
@@ -444,7 +443,6 @@ namespace CloudDriveWasm.Shared
                 {
                     // Any failure, including cancellation, is logged and retried after 100 ms. The
                     // loop does not exit on an exception, only when its while condition fails.
-
                     System.Console.WriteLine(ex.ToString());
                     await Task.Delay(100);
                 }

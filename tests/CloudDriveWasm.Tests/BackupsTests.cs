@@ -214,13 +214,11 @@ public class BackupsTests : IClassFixture<StandInFixture>
         // The rule turned into a MinSize that is no number is refused before anything changes.
         cut.Find("button[title='Modify Rules']").Click();
         cut.WaitForAssertion(() => cut.FindAll("select").Last(s => s.InnerHtml.Contains("MinSize")).Change("MinSize"));
-
         cut.Find("input[placeholder='e.g. 1024']").Change("abc");
         Assert.Throws<FormatException>(() => Button(cut, "Apply").Click());
         Assert.Equal("txt", Assert.Single(cut.FindComponent<BackupRules>().Instance.Backup.FileBackupRules).Extensions);
         Assert.Single(Assert.Single(await ctx.Service.BackupGetAll()).Backup.FileBackupRules);
     }
-
 
     [Fact]
     public async Task DeletingTheSourceAfterBackupForcesKeepInTheDestination()

@@ -207,7 +207,6 @@ public class SettingsTests : IClassFixture<StandInFixture>
         // A path the server refuses leaves the field showing the one it holds.
         await Change(cut, "#anonymousRootPath", "public");
         Assert.Equal("/public", cut.Find("#anonymousRootPath").GetAttribute("value"));
-
         await Change(cut, "#anonymousReadonly", true);
 
         var config = await ctx.Service.GetWebDavServerConfig();

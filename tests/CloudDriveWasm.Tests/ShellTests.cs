@@ -173,7 +173,6 @@ public class ShellTests : IClassFixture<StandInFixture>
         Assert.Contains(" 9.9.9(Web", host.Find(".navbar-brand").TextContent);
     }
 
-
     [Fact]
     public async Task ToastServiceShowsAndHidesTheToast()
     {

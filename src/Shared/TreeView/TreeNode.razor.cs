@@ -244,7 +244,6 @@ namespace CloudDriveWasm.Shared.TreeView
             __builder.AddElementReferenceCapture(3, new Action<ElementReference>(__value => Tree.memberRef[Node] = __value));
             __builder.OpenElement(4, "div");
             __builder.AddAttribute(5, "class", "treeview-node " + dropClass);
-
             __builder.AddAttribute(6, "style", Style);
             __builder.AddAttribute(7, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnSelected_Clicked));
             __builder.AddAttribute(8, "ondragover", Tree.DragOverCallback(Node));
