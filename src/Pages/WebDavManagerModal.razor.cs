@@ -258,22 +258,32 @@ namespace CloudDriveWasm.Pages
 
         private void Close() => modal.CloseAsync();
 
+        /// <summary>
+        /// Sends one change; a failure is logged and reported as false, so the caller puts back
+        /// the value the server holds.
+        /// </summary>
+        private async Task<bool> Applied(Func<Task> change)
+        {
+            try
+            {
+                await change();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
+                return false;
+            }
+        }
+
         // Configuration handlers
         private async Task OnAnonymousEnabledChanged(ChangeEventArgs e)
         {
             // Each handler sends only the one field that changed. Like the server toggle, the
             // local value is reverted if the call throws.
             anonymousEnabled = (bool)e.Value;
-            try
-            {
-                await cloudDriveService.SetDavServerConfig(enableAnonymousAccess: anonymousEnabled);
-            }
-            catch (Exception ex)
-            {
-                // Revert on error, so the page shows what the server holds
+            if (!await Applied(() => cloudDriveService.SetDavServerConfig(enableAnonymousAccess: anonymousEnabled)))
                 anonymousEnabled = !anonymousEnabled;
-                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
-            }
             StateHasChanged();
         }
 
@@ -283,48 +293,24 @@ namespace CloudDriveWasm.Pages
             // keystroke. A null value becomes "/", but an empty string is sent as-is.
             var oldPath = anonymousRootPath;
             anonymousRootPath = e.Value?.ToString() ?? "/";
-            try
-            {
-                await cloudDriveService.SetDavServerConfig(anonymousRootPath: anonymousRootPath);
-            }
-            catch (Exception ex)
-            {
-                // Revert on error, so the page shows what the server holds
+            if (!await Applied(() => cloudDriveService.SetDavServerConfig(anonymousRootPath: anonymousRootPath)))
                 anonymousRootPath = oldPath;
-                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
-            }
             StateHasChanged();
         }
 
         private async Task OnAnonymousReadonlyChanged(ChangeEventArgs e)
         {
             anonymousReadonly = (bool)e.Value;
-            try
-            {
-                await cloudDriveService.SetDavServerConfig(anonymousReadOnly: anonymousReadonly);
-            }
-            catch (Exception ex)
-            {
-                // Revert on error, so the page shows what the server holds
+            if (!await Applied(() => cloudDriveService.SetDavServerConfig(anonymousReadOnly: anonymousReadonly)))
                 anonymousReadonly = !anonymousReadonly;
-                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
-            }
             StateHasChanged();
         }
 
         private async Task OnCloudDriveAccountEnabledChanged(ChangeEventArgs e)
         {
             cloudDriveAccountEnabled = (bool)e.Value;
-            try
-            {
-                await cloudDriveService.SetDavServerConfig(enableClouddriveAccountAccess: cloudDriveAccountEnabled);
-            }
-            catch (Exception ex)
-            {
-                // Revert on error, so the page shows what the server holds
+            if (!await Applied(() => cloudDriveService.SetDavServerConfig(enableClouddriveAccountAccess: cloudDriveAccountEnabled)))
                 cloudDriveAccountEnabled = !cloudDriveAccountEnabled;
-                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
-            }
             StateHasChanged();
         }
 
@@ -332,32 +318,16 @@ namespace CloudDriveWasm.Pages
         {
             var oldPath = cloudDriveAccountRootPath;
             cloudDriveAccountRootPath = e.Value?.ToString() ?? "/";
-            try
-            {
-                await cloudDriveService.SetDavServerConfig(clouddriveAccountRootPath: cloudDriveAccountRootPath);
-            }
-            catch (Exception ex)
-            {
-                // Revert on error, so the page shows what the server holds
+            if (!await Applied(() => cloudDriveService.SetDavServerConfig(clouddriveAccountRootPath: cloudDriveAccountRootPath)))
                 cloudDriveAccountRootPath = oldPath;
-                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
-            }
             StateHasChanged();
         }
 
         private async Task OnCloudDriveAccountReadonlyChanged(ChangeEventArgs e)
         {
             cloudDriveAccountReadonly = (bool)e.Value;
-            try
-            {
-                await cloudDriveService.SetDavServerConfig(clouddriveAccountReadOnly: cloudDriveAccountReadonly);
-            }
-            catch (Exception ex)
-            {
-                // Revert on error, so the page shows what the server holds
+            if (!await Applied(() => cloudDriveService.SetDavServerConfig(clouddriveAccountReadOnly: cloudDriveAccountReadonly)))
                 cloudDriveAccountReadonly = !cloudDriveAccountReadonly;
-                Console.WriteLine("Error changing WebDAV config: " + ex.Message);
-            }
             StateHasChanged();
         }
 
