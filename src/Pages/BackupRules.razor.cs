@@ -304,7 +304,7 @@ public class BackupRules : ComponentBase
         builder.AddAttribute(137, "class", "form-control");
         // Bound through _fileCompletionRule, and changes go to HandleFileCompletionRuleChanged, so
         // the rule and the forced FileDeleteRule change in the same step.
-        builder.AddAttribute(138, "value", (object)_fileCompletionRule);
+        builder.AddAttribute(138, "value", _fileCompletionRule);
         builder.AddAttribute(139, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, HandleFileCompletionRuleChanged));
         foreach (object completionRule in Enum.GetValues(typeof(FileCompletionRule)))
         {
@@ -336,8 +336,8 @@ public class BackupRules : ComponentBase
         builder.AddAttribute(153, "id", "fileDeleteRule");
         builder.AddAttribute(154, "class", "form-control");
         builder.AddAttribute(155, "disabled", Backup.FileCompletionRule != FileCompletionRule.None);
-        builder.AddAttribute(156, "value", BindConverter.FormatValue(Backup.FileDeleteRule, (CultureInfo)null));
-        builder.AddAttribute(157, "onchange", EventCallback.Factory.CreateBinder<FileDeleteRule>(this, value => Backup.FileDeleteRule = value, Backup.FileDeleteRule, (CultureInfo)null));
+        builder.AddAttribute(156, "value", BindConverter.FormatValue(Backup.FileDeleteRule));
+        builder.AddAttribute(157, "onchange", EventCallback.Factory.CreateBinder<FileDeleteRule>(this, value => Backup.FileDeleteRule = value, Backup.FileDeleteRule));
         builder.SetUpdatesAttributeName("value");
         foreach (object deleteRule in Enum.GetValues(typeof(FileDeleteRule)))
         {
@@ -359,8 +359,8 @@ public class BackupRules : ComponentBase
         builder.OpenElement(167, "select");
         builder.AddAttribute(168, "id", "fileReplaceRule");
         builder.AddAttribute(169, "class", "form-control");
-        builder.AddAttribute(170, "value", BindConverter.FormatValue(Backup.FileReplaceRule, (CultureInfo)null));
-        builder.AddAttribute(171, "onchange", EventCallback.Factory.CreateBinder<FileReplaceRule>(this, value => Backup.FileReplaceRule = value, Backup.FileReplaceRule, (CultureInfo)null));
+        builder.AddAttribute(170, "value", BindConverter.FormatValue(Backup.FileReplaceRule));
+        builder.AddAttribute(171, "onchange", EventCallback.Factory.CreateBinder<FileReplaceRule>(this, value => Backup.FileReplaceRule = value, Backup.FileReplaceRule));
         builder.SetUpdatesAttributeName("value");
         foreach (object replaceRule in Enum.GetValues(typeof(FileReplaceRule)))
         {
@@ -435,8 +435,8 @@ public class BackupRules : ComponentBase
         builder.AddAttribute(239, "type", "checkbox");
         builder.AddAttribute(240, "id", "enableSchedule");
         builder.AddAttribute(241, "class", "form-check-input");
-        builder.AddAttribute(242, "checked", BindConverter.FormatValue(Backup.IsTimeSchedulesEnabled, (CultureInfo)null));
-        builder.AddAttribute(243, "onchange", EventCallback.Factory.CreateBinder(this, value => Backup.IsTimeSchedulesEnabled = value, Backup.IsTimeSchedulesEnabled, (CultureInfo)null));
+        builder.AddAttribute(242, "checked", BindConverter.FormatValue(Backup.IsTimeSchedulesEnabled));
+        builder.AddAttribute(243, "onchange", EventCallback.Factory.CreateBinder(this, value => Backup.IsTimeSchedulesEnabled = value, Backup.IsTimeSchedulesEnabled));
         builder.SetUpdatesAttributeName("checked");
         builder.CloseElement();
         builder.OpenElement(244, "label");
@@ -471,8 +471,8 @@ public class BackupRules : ComponentBase
                 builder.OpenElement(262, "input");
                 builder.AddAttribute(263, "type", "checkbox");
                 builder.AddAttribute(264, "disabled", !Backup.IsTimeSchedulesEnabled);
-                builder.AddAttribute(265, "checked", BindConverter.FormatValue(scheduleView.IsEnabled, (CultureInfo)null));
-                builder.AddAttribute(266, "onchange", EventCallback.Factory.CreateBinder(this, value => scheduleView.IsEnabled = value, scheduleView.IsEnabled, (CultureInfo)null));
+                builder.AddAttribute(265, "checked", BindConverter.FormatValue(scheduleView.IsEnabled));
+                builder.AddAttribute(266, "onchange", EventCallback.Factory.CreateBinder(this, value => scheduleView.IsEnabled = value, scheduleView.IsEnabled));
                 builder.SetUpdatesAttributeName("checked");
                 builder.CloseElement();
                 builder.OpenElement(267, "label");
@@ -512,8 +512,8 @@ public class BackupRules : ComponentBase
                 // to day6, so the labels point at the first row's inputs.
                 builder.AddAttribute(288, "id", "everyday");
                 builder.AddAttribute(289, "disabled", !Backup.IsTimeSchedulesEnabled || !scheduleView.IsEnabled);
-                builder.AddAttribute(290, "checked", BindConverter.FormatValue(scheduleView.EnableDaysOfWeek, (CultureInfo)null));
-                builder.AddAttribute(291, "onchange", EventCallback.Factory.CreateBinder(this, value => scheduleView.EnableDaysOfWeek = value, scheduleView.EnableDaysOfWeek, (CultureInfo)null));
+                builder.AddAttribute(290, "checked", BindConverter.FormatValue(scheduleView.EnableDaysOfWeek));
+                builder.AddAttribute(291, "onchange", EventCallback.Factory.CreateBinder(this, value => scheduleView.EnableDaysOfWeek = value, scheduleView.EnableDaysOfWeek));
                 builder.SetUpdatesAttributeName("checked");
                 builder.CloseElement();
                 builder.OpenElement(292, "label");
@@ -533,8 +533,8 @@ public class BackupRules : ComponentBase
                         builder.AddAttribute(297, "type", "checkbox");
                         builder.AddAttribute(298, "id", $"day{currentDay}");
                         builder.AddAttribute(299, "disabled", !Backup.IsTimeSchedulesEnabled || !scheduleView.IsEnabled);
-                        builder.AddAttribute(300, "checked", BindConverter.FormatValue(scheduleView.DaysOfWeek[currentDay], (CultureInfo)null));
-                        builder.AddAttribute(301, "onchange", EventCallback.Factory.CreateBinder(this, value => scheduleView.DaysOfWeek[currentDay] = value, scheduleView.DaysOfWeek[currentDay], (CultureInfo)null));
+                        builder.AddAttribute(300, "checked", BindConverter.FormatValue(scheduleView.DaysOfWeek[currentDay]));
+                        builder.AddAttribute(301, "onchange", EventCallback.Factory.CreateBinder(this, value => scheduleView.DaysOfWeek[currentDay] = value, scheduleView.DaysOfWeek[currentDay]));
                         builder.SetUpdatesAttributeName("checked");
                         builder.CloseElement();
                         builder.OpenElement(302, "label");
