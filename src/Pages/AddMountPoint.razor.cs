@@ -432,8 +432,8 @@ namespace CloudDriveWasm.Pages
             {
                 // The new mount always targets the folder this page was opened for.
                 newMountInfo.RootPath = CurrentDir.FullPathName;
-                var t = await MountDataManager.GetMountInfos();
-                mountInfos = t.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
+                var allMountInfos = await MountDataManager.GetMountInfos();
+                mountInfos = allMountInfos.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
 
                 canMountBoth = await MountDataManager.CanMountBothLocalAndNetwork();
                 hasDriveLetters = await MountDataManager.HasDriveLetters();
@@ -508,8 +508,8 @@ namespace CloudDriveWasm.Pages
                 {
                     // The list is reloaded before the parent is notified, so the new entry appears
                     // in "Already mounted".
-                    var t = await MountDataManager.GetMountInfos();
-                    mountInfos = t.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
+                    var allMountInfos = await MountDataManager.GetMountInfos();
+                    mountInfos = allMountInfos.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
                     await OnAddMountPointSuccess.InvokeAsync(newMountInfo.MountPoint);
                 }
                 else
@@ -593,8 +593,8 @@ namespace CloudDriveWasm.Pages
             {
                 await MountDataManager.Mount(mi);
             }
-            var t = await MountDataManager.GetMountInfos();
-            mountInfos = t.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
+            var allMountInfos = await MountDataManager.GetMountInfos();
+            mountInfos = allMountInfos.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
         }
         /// <summary>
         /// Only reachable while unmounted, because the button is disabled for mounted entries. The
@@ -603,8 +603,8 @@ namespace CloudDriveWasm.Pages
         async Task OnDeleteButtonClicked(MountInfo mi)
         {
             await MountDataManager.RemoveMountInfo(mi);
-            var t = await MountDataManager.GetMountInfos();
-            mountInfos = t.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
+            var allMountInfos = await MountDataManager.GetMountInfos();
+            mountInfos = allMountInfos.Where(x => x.Value.RootPath == CurrentDir.FullPathName).ToDictionary(x => x.Key, x => x.Value);
         }
         void OnNameChanged(ChangeEventArgs args)
         {

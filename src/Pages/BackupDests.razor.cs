@@ -147,13 +147,13 @@ namespace CloudDriveWasm.Pages
             // A cancelled or dismissed dialog carries no data and adds nothing.
             if (result == null || result.Data == null) return;
 
-            var sud = result.Data as SelectableItemWithCheckBox;
-            var folder = sud.SelectedItem;
+            var selection = result.Data as SelectableItemWithCheckBox;
+            var folder = selection.SelectedItem;
             if (folder == null) return;
             var path = folder.FullPathName;
             // With auto-create ticked, picking "/Backup" for source "/Photos/2023" gives
             // "/Backup/2023".
-            if (sud.CheckBoxValue)
+            if (selection.CheckBoxValue)
             {
                 path = System.IO.Path.Combine(path, sourceName);
             }

@@ -170,11 +170,11 @@ public class BackupRules : ComponentBase
             if (EnableDaysOfWeek)
             {
                 schedule.DaysOfWeek = new DaysOfWeek();
-                foreach (var i in DaysOfWeek)
+                foreach (var day in DaysOfWeek)
                 {
-                    if (i.Value)
+                    if (day.Value)
                     {
-                        schedule.DaysOfWeek.DaysOfWeek_.Add(i.Key);
+                        schedule.DaysOfWeek.DaysOfWeek_.Add(day.Key);
                     }
                 }
             }

@@ -40,14 +40,14 @@ namespace CloudDriveWasm.Pages
         [Parameter]
         public EventCallback<SelectableItemBase> FileClicked { get; set; }
 
-        ElementReference myref;
+        ElementReference nameElement;
         bool nameSelected;
 
         /// <summary>
         /// Exposes the captured element so the owner can scroll to or focus it. It is the default
         /// value until the first render.
         /// </summary>
-        public ElementReference Element { get { return myref; } }
+        public ElementReference Element { get { return nameElement; } }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -62,7 +62,7 @@ namespace CloudDriveWasm.Pages
                     builder.AddAttribute(4, "onblur", EventCallback.Factory.Create<FocusEventArgs>(this, OnBlur));
                     builder.AddEventStopPropagationAttribute(5, "onclick", true);
                     builder.AddAttribute(6, "style", "margin:0px; width:100%; height:100%;");
-                    builder.AddElementReferenceCapture(7, value => myref = value);
+                    builder.AddElementReferenceCapture(7, value => nameElement = value);
                     builder.AddContent(8, TheFile.Name);
                     builder.CloseElement();
                 }
@@ -70,7 +70,7 @@ namespace CloudDriveWasm.Pages
                 {
                     builder.OpenElement(9, "span");
                     builder.AddAttribute(10, "style", "margin:0px");
-                    builder.AddElementReferenceCapture(11, value => myref = value);
+                    builder.AddElementReferenceCapture(11, value => nameElement = value);
                     builder.AddContent(12, TheFile.Name);
                     builder.CloseElement();
                 }
@@ -86,7 +86,7 @@ namespace CloudDriveWasm.Pages
                     builder.AddAttribute(17, "onblur", EventCallback.Factory.Create<FocusEventArgs>(this, OnBlur));
                     builder.AddEventStopPropagationAttribute(18, "onclick", true);
                     builder.AddAttribute(19, "style", "margin:0px; width:100%; height:100%;");
-                    builder.AddElementReferenceCapture(20, value => myref = value);
+                    builder.AddElementReferenceCapture(20, value => nameElement = value);
                     builder.AddContent(21, TheFile.Name);
                     builder.CloseElement();
                 }
@@ -94,7 +94,7 @@ namespace CloudDriveWasm.Pages
                 {
                     builder.OpenElement(22, "div");
                     builder.AddAttribute(23, "style", "margin:0px;user-select:none");
-                    builder.AddElementReferenceCapture(24, value => myref = value);
+                    builder.AddElementReferenceCapture(24, value => nameElement = value);
                     builder.AddContent(25, TheFile.Name);
                     builder.CloseElement();
                 }
@@ -131,39 +131,39 @@ namespace CloudDriveWasm.Pages
             TheFile.EditMode = true;
             await InvokeAsync(() => { StateHasChanged(); });
             // The delay gives the rerender time to show the editable element before scroll and
-            // focus use myref.
+            // focus use nameElement.
             await Task.Delay(500);
-            await browserService.ScrollIntoView(myref, "nearest");
-            await browserService.SetFocusAndSelectAll(myref);
+            await browserService.ScrollIntoView(nameElement, "nearest");
+            await browserService.SetFocusAndSelectAll(nameElement);
         }
 
         private async Task OnRenameKeyUp(KeyboardEventArgs args)
         {
-            string str = await browserService.GetInnerText(myref);
+            string text = await browserService.GetInnerText(nameElement);
 
             if (args.Code == "Enter")
             {
                 // contenteditable can leave the pressed Enter in the text as a newline, so
                 // newlines are removed before the name is compared or saved.
-                str = str.Replace("\n", string.Empty);
+                text = text.Replace("\n", string.Empty);
 
                 // An empty name leaves the file unchanged and, unlike the other path, does not
                 // unfocus the element.
-                if (string.IsNullOrEmpty(str))
+                if (string.IsNullOrEmpty(text))
                 {
-                    str = TheFile.Name;
+                    text = TheFile.Name;
                 }
                 else
                 {
-                    await browserService.SetInnerText(myref, str);
+                    await browserService.SetInnerText(nameElement, text);
 
                     // Rename is called only when the text differs, so pressing Enter on an
                     // unchanged name does not send a request.
-                    if (str != TheFile.Name)
+                    if (text != TheFile.Name)
                     {
-                        await TheFile.Rename(str);
+                        await TheFile.Rename(text);
                     }
-                    await browserService.UnFocus(myref);
+                    await browserService.UnFocus(nameElement);
                 }
                 TheFile.EditMode = false;
             }
@@ -171,25 +171,25 @@ namespace CloudDriveWasm.Pages
             {
                 // Escape puts the original name back into the element, dropping whatever was
                 // typed.
-                await browserService.SetInnerText(myref, TheFile.Name);
-                await browserService.UnFocus(myref);
+                await browserService.SetInnerText(nameElement, TheFile.Name);
+                await browserService.UnFocus(nameElement);
                 TheFile.EditMode = false;
             }
         }
 
         private async Task OnBlur(FocusEventArgs args)
         {
-            string str = await browserService.GetInnerText(myref);
-            if (str != TheFile.Name)
+            string text = await browserService.GetInnerText(nameElement);
+            if (text != TheFile.Name)
             {
                 // Blurring with empty text keeps the old name. Any other change is committed, so
                 // clicking away works like Enter.
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(text))
                 {
-                    await TheFile.Rename(str);
+                    await TheFile.Rename(text);
                 }
                 else
-                    str = TheFile.Name;
+                    text = TheFile.Name;
             }
             TheFile.EditMode = false;
         }
@@ -205,7 +205,7 @@ namespace CloudDriveWasm.Pages
                 int selectionStart = 0;
                 int selectionEnd = filenameWithoutExtension.Length;
 
-                await browserService.SelectTextInInput(myref, selectionStart, selectionEnd);
+                await browserService.SelectTextInInput(nameElement, selectionStart, selectionEnd);
             }
             catch (Exception ex)
             {

@@ -113,11 +113,11 @@ namespace CloudDriveWasm.Pages
             {
                 if (rootTree != null)
                 {
-                    FolderTree FoundTree = await rootTree.FindFolderTree(currentDir, currentDir.FullPathName);
-                    if (FoundTree != null)
+                    FolderTree foundTree = await rootTree.FindFolderTree(currentDir, currentDir.FullPathName);
+                    if (foundTree != null)
                     {
                         {
-                            await theTree.SetSelectedNodeFromOut(FoundTree);
+                            await theTree.SetSelectedNodeFromOut(foundTree);
                         }
 
                     }
