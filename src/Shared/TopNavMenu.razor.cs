@@ -252,7 +252,7 @@ namespace CloudDriveWasm.Shared
             builder.AddAttribute(108, "class", "btn btn-sm fa fa-redo-alt");
             builder.AddAttribute(109, "title", (string)L["RefershWebUI"]);
             builder.AddAttribute(110, "style", "color: whitesmoke");
-            builder.AddAttribute(111, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, RefershSite));
+            builder.AddAttribute(111, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, RefreshSite));
             builder.CloseElement();
             builder.CloseElement();
             builder.AddMarkupContent(112, "\n        ");
@@ -515,9 +515,9 @@ namespace CloudDriveWasm.Shared
             await MainLayout.OnServerChanged((string)args.Value);
         }
 
-        private async Task RefershSite()
+        private async Task RefreshSite()
         {
-            await MainLayout.RefershSite();
+            await MainLayout.RefreshSite();
         }
 
         /// <summary>
