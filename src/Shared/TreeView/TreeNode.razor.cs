@@ -88,7 +88,7 @@ namespace CloudDriveWasm.Shared.TreeView
         ///     Name of the current expand & collapse state:
         ///     Loading, Error, Leaf, Expanded or Collapsed
         /// </summary>
-        private string TempGlyphName
+        private string GlyphName
         {
             // Uses the same checks in the same order as GlyphStyle. Keep the two in step so the
             // name always matches the icon.
