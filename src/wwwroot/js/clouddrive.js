@@ -234,8 +234,8 @@
     var zoomView = false;
     var previewContent = null;
 
-    window.setContainerVars = function (dr, wholeContainer, contentContainer) {
-        containerVars = { dotnetRef: dr, wholeContainer: wholeContainer, contentContainer: contentContainer };
+    window.setContainerVars = function (dotnetRef, wholeContainer, contentContainer) {
+        containerVars = { dotnetRef: dotnetRef, wholeContainer: wholeContainer, contentContainer: contentContainer };
     };
 
     // Calls the named method of the reference given to setContainerVars with the sizes of the
@@ -255,11 +255,11 @@
         }
     };
 
-    window.monitorElementPointer = function (dotnetRef, element, eventName, callbakFuncName) {
+    window.monitorElementPointer = function (dotnetRef, element, eventName, callbackFuncName) {
         var start = null;
         element.addEventListener('pointerdown', function (e) { start = startOf(e); });
         element.addEventListener(eventName, function (e) {
-            dotnetRef.invokeMethodAsync(callbakFuncName, pointerArgs(e, e, start));
+            dotnetRef.invokeMethodAsync(callbackFuncName, pointerArgs(e, e, start));
         });
     };
 
