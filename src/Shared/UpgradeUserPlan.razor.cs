@@ -75,7 +75,7 @@ public class UpgradeUserPlan : ComponentBase
         var r = modalService.Show<Membership>(L["Membership"], p, BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic));
         // Awaiting keeps the handler alive until the membership dialog closes; the result itself
         // is not used.
-        var result = await r.Result;
+        await r.Result;
     }
 
     async Task OnCancelClicked()
