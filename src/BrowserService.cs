@@ -18,9 +18,9 @@ namespace CloudDriveWasm
 			_js = js;
 		}
 
-		public async Task SetJSVars(object dr, ElementReference wholeContainer, ElementReference contentContainer)
+		public async Task SetJSVars(object dotnetReference, ElementReference wholeContainer, ElementReference contentContainer)
 		{
-			await _js.InvokeVoidAsync("setContainerVars", dr, wholeContainer, contentContainer);
+			await _js.InvokeVoidAsync("setContainerVars", dotnetReference, wholeContainer, contentContainer);
 		}
 
 		public async Task<RectDimensions> GetBrowserDimensions()

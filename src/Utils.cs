@@ -94,47 +94,47 @@ namespace CloudDriveWasm
         /// </summary>
         Dictionary<String, String[]> table = new Dictionary<String, String[]>();
 
-        private int InternalCompare(string xx, string yy)
+        private int InternalCompare(string x, string y)
         {
             // Two nulls compare equal. A single null reaches the dictionary lookup, which throws
             // for a null key.
-            var x = xx?.ToLower();
-            var y = yy?.ToLower();
-            if (x == y)
+            var xLower = x?.ToLower();
+            var yLower = y?.ToLower();
+            if (xLower == yLower)
                 return 0;
 
-            if (!table.TryGetValue(x, out string[] x1))
+            if (!table.TryGetValue(xLower, out string[] xParts))
             {
                 // The capture group keeps the digit runs in the result. "a10b" gives
                 // ["a","10","b"], and "10a" gives ["","10","a"].
-                x1 = Regex.Split(x.Replace(" ", ""), "([0-9]+)");
-                table.Add(x, x1);
+                xParts = Regex.Split(xLower.Replace(" ", ""), "([0-9]+)");
+                table.Add(xLower, xParts);
             }
 
-            if (!table.TryGetValue(y, out string[] y1))
+            if (!table.TryGetValue(yLower, out string[] yParts))
             {
-                y1 = Regex.Split(y.Replace(" ", ""), "([0-9]+)");
-                table.Add(y, y1);
+                yParts = Regex.Split(yLower.Replace(" ", ""), "([0-9]+)");
+                table.Add(yLower, yParts);
             }
 
             int returnVal;
 
-            for (var i = 0; i < x1.Length && i < y1.Length; i++)
+            for (var i = 0; i < xParts.Length && i < yParts.Length; i++)
             {
-                if (x1[i] != y1[i])
+                if (xParts[i] != yParts[i])
                 {
                     // The first differing part decides. "007" and "7" differ as text but parse
                     // equal, so this returns 0 without looking at later parts.
-                    returnVal = NaturalSortComparer<T>.PartCompare(x1[i], y1[i]);
+                    returnVal = NaturalSortComparer<T>.PartCompare(xParts[i], yParts[i]);
                     return isAscending ? returnVal : -returnVal;
                 }
             }
 
             // When one part list is a prefix of the other, the longer list sorts first in
             // ascending order.
-            if (y1.Length > x1.Length)
+            if (yParts.Length > xParts.Length)
                 returnVal = 1;
-            else if (x1.Length > y1.Length)
+            else if (xParts.Length > yParts.Length)
                 returnVal = -1;
             else
                 returnVal = 0;

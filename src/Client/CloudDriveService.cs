@@ -544,9 +544,9 @@ namespace CloudDriveWasm.Client
 
             }
         }
-        public async Task<ulong> CreateFile(string _parentPath, string name)
+        public async Task<ulong> CreateFile(string parentPath, string name)
         {
-            CreateFileResult response = await client.CreateFileAsync(new CreateFileRequest { ParentPath = _parentPath, FileName = name });
+            CreateFileResult response = await client.CreateFileAsync(new CreateFileRequest { ParentPath = parentPath, FileName = name });
 
             return response.FileHandle;
         }
@@ -645,11 +645,11 @@ namespace CloudDriveWasm.Client
         public async Task<Dictionary<int, MountInfo>> GetMountInofos()
         {
             var result = await client.GetMountPointsAsync(new Empty());
-            Dictionary<int, MountInfo> m = new Dictionary<int, MountInfo>();
+            Dictionary<int, MountInfo> mountInfos = new Dictionary<int, MountInfo>();
             int index = 0;
             foreach (var info in result.MountPoints)
             {
-                m[index] = new MountInfo
+                mountInfos[index] = new MountInfo
                 {
                     RootPath = info.SourceDir,
                     IsMounted = info.IsMounted,
@@ -665,7 +665,7 @@ namespace CloudDriveWasm.Client
                 };
                 index++;
             }
-            return m;
+            return mountInfos;
         }
         public async Task<bool> RemoveMountPoint(string mountpoint)
         {
@@ -721,11 +721,11 @@ namespace CloudDriveWasm.Client
             GetAvailableDriveLettersResult driveletters = await client.GetAvailableDriveLettersAsync(new Empty());
             List<char> result = new List<char>();
 
-            foreach (var i in driveletters.DriveLetters)
+            foreach (var letter in driveletters.DriveLetters)
             {
                 // Takes only the first character of each returned string. An empty string throws
                 // IndexOutOfRangeException.
-                result.Add(i[0]);
+                result.Add(letter[0]);
             }
 
             return result;
@@ -811,10 +811,10 @@ namespace CloudDriveWasm.Client
         {
             var result = await client.GetUploadFileListAsync(new GetUploadFileListRequest { GetAll = getAll, ItemsPerPage = itemsPerpage, PageNumber = pageNumber, Filter = filter });
 
-            List<CloudDriveFileUploadInfo> l = new List<CloudDriveFileUploadInfo>();
+            List<CloudDriveFileUploadInfo> uploadInfos = new List<CloudDriveFileUploadInfo>();
             foreach (var i in result.UploadFiles)
             {
-                l.Add(new CloudDriveFileUploadInfo
+                uploadInfos.Add(new CloudDriveFileUploadInfo
                 {
                     FullPathName = i.DestPath,
                     Size = (long)i.Size,
@@ -823,7 +823,7 @@ namespace CloudDriveWasm.Client
                     ErrorMessage = i.ErrorMessage
                 });
             }
-            return ((int)result.TotalCount, result.GlobalBytesPerSecond, result.TotalBytes, result.FinishedBytes, l);
+            return ((int)result.TotalCount, result.GlobalBytesPerSecond, result.TotalBytes, result.FinishedBytes, uploadInfos);
         }
 
         public async Task CancelAllUploadTasks()

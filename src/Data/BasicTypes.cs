@@ -152,10 +152,10 @@ namespace CloudDriveWasm.Data
             }
             return Children.FirstOrDefault(c=>c.Item.Name == name);
         }
-        public async Task<FolderTree?> FindFolderTree(SelectableItemBase ft ,string path)
+        public async Task<FolderTree?> FindFolderTree(SelectableItemBase item ,string path)
         {
             // Compares by reference; when the target is this node's own item, path is ignored.
-            if(Item == ft)
+            if(Item == item)
             {
                 return this;
             }
@@ -222,8 +222,8 @@ namespace CloudDriveWasm.Data
             // Without a file manager this returns an empty list but still replaces Children.
             if (FileManager != null)
             {
-                var v = await FileManager.GetVolumes(loadCloudFSDriveLetters, loadUnavailableDriveLetters);
-                foreach (var e in v)
+                var volumes = await FileManager.GetVolumes(loadCloudFSDriveLetters, loadUnavailableDriveLetters);
+                foreach (var e in volumes)
                 {
                     result.Add(new LocalFolderTreeItem(FileManager, e));
                 }
@@ -237,8 +237,8 @@ namespace CloudDriveWasm.Data
             List<LocalFolderTreeItem> result = new List<LocalFolderTreeItem>();
             if (FileManager != null)
             {
-                var v = await FileManager.GetSubFolders(FullPath);
-                foreach (var e in v)
+                var subFolders = await FileManager.GetSubFolders(FullPath);
+                foreach (var e in subFolders)
                 {
                     result.Add(new LocalFolderTreeItem(FileManager, e));
                 }

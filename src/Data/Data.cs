@@ -88,21 +88,21 @@ namespace CloudDriveWasm.Data
         public string? shareCode;
         private CloudDriveService cloudDriveService;
 
-        public SelectableItem(CloudDriveService cds, CloudDriveFile i, string sh)
+        public SelectableItem(CloudDriveService cds, CloudDriveFile file, string shareCode)
         {
             cloudDriveService = cds;
-            item = i;
-            shareCode = sh;
+            item = file;
+            this.shareCode = shareCode;
         }
 
         /// <summary>
         /// Child items inherit the parent's service and share code, so a whole browsed tree keeps
         /// one share code.
         /// </summary>
-        public SelectableItem(SelectableItem parent, CloudDriveFile i)
+        public SelectableItem(SelectableItem parent, CloudDriveFile file)
         {
             cloudDriveService = parent.cloudDriveService;
-            item = i;
+            item = file;
             shareCode = parent.shareCode;
         }
 

@@ -18,7 +18,7 @@ public struct GPSCoordinates
 
 public struct SortOptions
 {
-    public string SoftID { get; set; }
+    public string SortID { get; set; }
     public bool IsAscending { get; set; }
 }
 
@@ -80,7 +80,7 @@ public abstract class SelectableItemBase
     /// Unknown means not yet worked out; MediaType fills this in on first read.
     /// </summary>
     private MediaType _mediaType = MediaType.Unknown;
-    public SortOptions SortOption = new SortOptions() { SoftID = "name", IsAscending = true };
+    public SortOptions SortOption = new SortOptions() { SortID = "name", IsAscending = true };
 
     /// <summary>
     /// A width and height of -1 mean the size is not yet known.
@@ -215,9 +215,9 @@ public abstract class SelectableItemBase
     /// Sets the selection; OnIsSelectedChanged runs only if updateState is true, for bulk changes
     /// that refresh once.
     /// </summary>
-    public void SetIsSelected(bool v, bool updateState)
+    public void SetIsSelected(bool selected, bool updateState)
     {
-        isSelected = v;
+        isSelected = selected;
 
         if (updateState)
         {
