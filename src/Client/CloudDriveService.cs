@@ -217,9 +217,7 @@ namespace CloudDriveWasm.Client
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
 
             UserRegisterRequest request = new UserRegisterRequest { UserName = username, Password = password };
-            var registerResult = await client.RegisterAsync(request);
-
-            return registerResult;
+            return await client.RegisterAsync(request);
         }
 
         public static async Task SendResetAccountEmail (string url, string email)
@@ -308,16 +306,12 @@ namespace CloudDriveWasm.Client
                 }); ;
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
 
-            var response = await client.GetSystemInfoAsync(new Empty());
-
-            return response;
+            return await client.GetSystemInfoAsync(new Empty());
         }
 
         public async Task<CloudDriveSystemInfo> GetSystemInfo()
         {
-            var response = await client.GetSystemInfoAsync(new Empty());
-
-            return response;
+            return await client.GetSystemInfoAsync(new Empty());
         }
 
         public async Task SendConfirmEmail()
@@ -383,9 +377,7 @@ namespace CloudDriveWasm.Client
 
             try
             {
-                var response = await call.ResponseAsync;
-
-                return response;
+                return await call.ResponseAsync;
             }
             catch (RpcException ex)
             {
@@ -1311,8 +1303,7 @@ namespace CloudDriveWasm.Client
 
         public async Task<BackupStatus> BackupGetStatus(string backupSource)
         {
-            var result = await client.BackupGetStatusAsync(new StringValue { Value = backupSource });
-            return result;
+            return await client.BackupGetStatusAsync(new StringValue { Value = backupSource });
         }
 
         public async Task BackupAdd(Backup backup)

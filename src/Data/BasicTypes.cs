@@ -259,14 +259,13 @@ namespace CloudDriveWasm.Data
         {
             if (FileManager == null) return false;
             var result = await FileManager.GetFileSystemEntries(FullPath);
-            bool b = false;
             // Compares bare file names exactly; a null listing throws here, unlike in IsEmpty.
             foreach (var r in result)
             {
                 if (Path.GetFileName(r) == name)
                     return true;
             }
-            return b;
+            return false;
         }
 
         private async Task<LocalFolderTreeItem?> FindInChildren(string name)

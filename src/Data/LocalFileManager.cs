@@ -20,25 +20,19 @@ namespace CloudDriveWasm.Data
         /// </summary>
         public override async Task<List<string>> GetFileSystemEntries(string parentPath)
         {
-            var x = await cloudDriveService.LocalGetSubFiles(parentPath, false, false, false);
-
-            return x;
+            return await cloudDriveService.LocalGetSubFiles(parentPath, false, false, false);
         }
 
         public override async Task<List<string>> GetSubFolders(string parentPath)
         {
-            var x = await cloudDriveService.LocalGetSubFiles(parentPath, true, false, false);
-
-            return x;
+            return await cloudDriveService.LocalGetSubFiles(parentPath, true, false, false);
         }
 
         public override async Task<List<string>> GetVolumes(bool loadCloudDirve, bool loadUnavailableDrive)
         {
             // The path "/" together with folders-only makes the service list volumes or drive
             // letters, and the two flags decide which extra drives are included.
-            var x = await cloudDriveService.LocalGetSubFiles("/", true, loadCloudDirve, loadUnavailableDrive);
-
-            return x;
+            return await cloudDriveService.LocalGetSubFiles("/", true, loadCloudDirve, loadUnavailableDrive);
         }
 
         /// <summary>
