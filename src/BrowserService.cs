@@ -200,10 +200,10 @@ namespace CloudDriveWasm
 			_js.InvokeVoidAsync("unmonitorContainer");
 		}
 
-		public async Task MonitorElementPointer(object dotnetReference, ElementReference element, string eventName, string callbakFuncName)
+		public async Task MonitorElementPointer(object dotnetReference, ElementReference element, string eventName, string callbackFuncName)
 		{
 			if (element.Id != null)
-				await _js.InvokeVoidAsync("monitorElementPointer", dotnetReference, element, eventName, callbakFuncName);
+				await _js.InvokeVoidAsync("monitorElementPointer", dotnetReference, element, eventName, callbackFuncName);
 		}
 		public async Task MonitorElementTouch(object dotnetReference, ElementReference element, string callbackFuncName)
 		{

@@ -165,7 +165,7 @@ namespace CloudDriveWasm
 
         #endregion
     }
-    public static class ServiceExtentions
+    public static class ServiceExtensions
     {
         public static void AddServiceExtensions(this IServiceCollection serviceCollection)
         {

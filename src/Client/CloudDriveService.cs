@@ -634,7 +634,7 @@ namespace CloudDriveWasm.Client
         /// Keys are positions in the server's reply, 0..n-1, and match each MountInfo.Index. They
         /// are not stable ids and can shift after a mount point is added or removed.
         /// </summary>
-        public async Task<Dictionary<int, MountInfo>> GetMountInofos()
+        public async Task<Dictionary<int, MountInfo>> GetMountInfos()
         {
             var result = await client.GetMountPointsAsync(new Empty());
             Dictionary<int, MountInfo> mountInfos = new Dictionary<int, MountInfo>();

@@ -70,7 +70,7 @@ namespace CloudDriveWasm.Data
         public bool longTouch { get; set; }
 
         public double MovedHorizontal { get; set; }
-        public double MovedVertial { get; set; }
+        public double MovedVertical { get; set; }
     }
 
     public class SplitOptions

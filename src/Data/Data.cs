@@ -36,7 +36,7 @@ namespace CloudDriveWasm.Data
 
         public override async Task<Dictionary<int, MountInfo>?> GetMountInfos()
         {
-            return await cloudDriveService.GetMountInofos();
+            return await cloudDriveService.GetMountInfos();
         }
 
         public override async Task<bool> HasDriveLetters()

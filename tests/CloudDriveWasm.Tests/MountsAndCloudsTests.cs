@@ -78,15 +78,15 @@ public class MountsAndCloudsTests : IAsyncLifetime
         // Each column of the row has its header.
         var table = cut.FindAll("table").Last();
         Assert.Equal(table.QuerySelectorAll("thead th").Length, table.QuerySelectorAll("tbody td").Length);
-        var added = (await ctx.Service.GetMountInofos()).Values.Single();
+        var added = (await ctx.Service.GetMountInfos()).Values.Single();
         Assert.Equal((mountPoint, cloud.FullPathName, true), (added.MountPoint, added.RootPath, added.IsMounted));
 
         await Button(cut, "Unmount").ClickAsync(new MouseEventArgs());
-        Assert.False((await ctx.Service.GetMountInofos()).Values.Single().IsMounted);
+        Assert.False((await ctx.Service.GetMountInfos()).Values.Single().IsMounted);
         cut.WaitForAssertion(() => Assert.False(Button(cut, "Delete").HasAttribute("disabled")), Wait);
         await Button(cut, "Delete").ClickAsync(new MouseEventArgs());
         cut.WaitForAssertion(() => Assert.DoesNotContain("Already mounted:", cut.Markup), Wait);
-        Assert.Empty(await ctx.Service.GetMountInofos());
+        Assert.Empty(await ctx.Service.GetMountInfos());
     }
 
     [Fact]
@@ -102,7 +102,7 @@ public class MountsAndCloudsTests : IAsyncLifetime
         cut.Find("button.px-5").Click();
 
         cut.WaitForAssertion(() => Assert.Equal("Upgrade your membership", cut.Find(".blazored-modal-title").TextContent), Wait);
-        Assert.Single(await ctx.Service.GetMountInofos());
+        Assert.Single(await ctx.Service.GetMountInfos());
     }
 
     [Fact]
@@ -117,15 +117,15 @@ public class MountsAndCloudsTests : IAsyncLifetime
 
         await cut.FindAll("tbody input[type=checkbox]")[0].ChangeAsync(new ChangeEventArgs { Value = true });
         await cut.Find("tbody select").ChangeAsync(new ChangeEventArgs { Value = "Local" });
-        var edited = (await ctx.Service.GetMountInofos()).Values.Single();
+        var edited = (await ctx.Service.GetMountInfos()).Values.Single();
         Assert.Equal((true, MountDriveType.Local, false), (edited.ReadOnly, edited.DriveType, edited.IsMounted));
 
         await Button(cut, "Mount").ClickAsync(new MouseEventArgs());
-        Assert.True((await ctx.Service.GetMountInofos()).Values.Single().IsMounted);
+        Assert.True((await ctx.Service.GetMountInfos()).Values.Single().IsMounted);
         await Button(cut, "Unmount").ClickAsync(new MouseEventArgs());
         await Button(cut, "Delete").ClickAsync(new MouseEventArgs());
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("tbody tr")), Wait);
-        Assert.Empty(await ctx.Service.GetMountInofos());
+        Assert.Empty(await ctx.Service.GetMountInfos());
     }
 
     [Fact]

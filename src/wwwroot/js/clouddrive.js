@@ -31,7 +31,7 @@
             buttons: e.buttons,
             longTouch: !!start && (e.pointerType === 'touch' || e.type.indexOf('touch') === 0) && Date.now() - start.time > 500,
             movedHorizontal: start ? p.clientX - start.x : 0,
-            movedVertial: start ? p.clientY - start.y : 0
+            movedVertical: start ? p.clientY - start.y : 0
         };
     }
 
