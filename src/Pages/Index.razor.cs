@@ -58,10 +58,10 @@ namespace CloudDriveWasm.Pages
             {
                 // A null parent with the path "/" asks for the drive root. An empty string is
                 // passed as the root item's third argument.
-                CloudDriveFile? ParentFileResponse = await cloudDriveService.FindFileByPath(null, "/");
-                if (ParentFileResponse != null)
+                CloudDriveFile? rootFile = await cloudDriveService.FindFileByPath(null, "/");
+                if (rootFile != null)
                 {
-                    Root = new SelectableItem(cloudDriveService, ParentFileResponse, "");
+                    Root = new SelectableItem(cloudDriveService, rootFile, "");
                 }
                 // The mount and API managers are created only if the root lookup did not throw. A
                 // null root still gets them.

@@ -62,12 +62,12 @@ namespace CloudDriveWasm.Pages
         {
             // The base URI travels as the OAuth state value, so the redirect page can send the
             // user back to this app; escaping keeps its slashes and colon from breaking the query.
-            var baserUri = System.Uri.EscapeDataString(navman.BaseUri);
+            var baseUri = System.Uri.EscapeDataString(navman.BaseUri);
             var url = $"https://open.aliyundrive.com/oauth/authorize?" +
                 $"client_id={appId}" +
                 $"&redirect_uri={System.Uri.EscapeDataString(callBackUrl)}" +
                 $"&scope=user:base,file:all:read,file:all:write" +
-                $"&state={baserUri}";
+                $"&state={baseUri}";
             return url;
         }
 

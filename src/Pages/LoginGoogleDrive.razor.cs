@@ -71,7 +71,7 @@ namespace CloudDriveWasm.Pages
         {
             // The base URI travels as the state value so the redirect page can return the user
             // here; it is escaped because it contains slashes and a colon.
-            var baserUri = System.Uri.EscapeDataString(navman.BaseUri);
+            var baseUri = System.Uri.EscapeDataString(navman.BaseUri);
             // access_type=offline with prompt=consent asks Google to issue a refresh token on
             // every consent, not only the first.
             var url = $"https://accounts.google.com/o/oauth2/v2/auth?" +
@@ -79,7 +79,7 @@ namespace CloudDriveWasm.Pages
                 $"&redirect_uri={redirectUrl}" +
                 $"&response_type=code" +
                 $"&scope=https://www.googleapis.com/auth/drive" +
-                $"&state={baserUri}" +
+                $"&state={baseUri}" +
                 $"&access_type=offline&prompt=consent";
 
 

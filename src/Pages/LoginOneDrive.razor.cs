@@ -25,7 +25,7 @@ namespace CloudDriveWasm.Pages
         /// <summary>
         /// "common" lets both personal and work or school Microsoft accounts sign in.
         /// </summary>
-        string tenetId = "common";
+        string tenantId = "common";
         string appId = "YOUR_ONEDRIVE_APP_ID";
         string callBackUrl = "https://redirect.example/redirect_onedrive_common";
         Uri navingUri;
@@ -49,14 +49,14 @@ namespace CloudDriveWasm.Pages
         {
             // The base URI travels as the state value so the redirect page can return the user
             // here; escaping keeps it from breaking the query.
-            var baserUri = System.Uri.EscapeDataString(navman.BaseUri);
-            var url = $"https://login.microsoftonline.com/{tenetId}/oauth2/v2.0/authorize?" +
+            var baseUri = System.Uri.EscapeDataString(navman.BaseUri);
+            var url = $"https://login.microsoftonline.com/{tenantId}/oauth2/v2.0/authorize?" +
                 $"client_id={appId}" +
                 $"&response_type=code" +
                 $"&redirect_uri={callBackUrl}" +
                 $"&response_mode=query" +
                 $"&scope=Files.ReadWrite.All offline_access" +
-                $"&state={baserUri}";
+                $"&state={baseUri}";
             return url;
         }
 

@@ -44,9 +44,9 @@ namespace CloudDriveWasm.Pages
                 dotnetReference.Dispose();
 
             // Semaphores of size requests still pending at disposal are released here.
-            foreach (var evur in getImageSizeEvents)
+            foreach (var entry in getImageSizeEvents)
             {
-                evur.Value.evt.Dispose();
+                entry.Value.evt.Dispose();
             }
             await Task.CompletedTask;
         }
@@ -299,12 +299,12 @@ namespace CloudDriveWasm.Pages
                 await sem.WaitAsync(15000);
                 if (getImageSizeEvents.ContainsKey(url))
                 {
-                    var val = getImageSizeEvents[url];
+                    var sizeData = getImageSizeEvents[url];
                     getImageSizeEvents.Remove(url);
                     return new RectDimensions()
                     {
-                        Width = val.width,
-                        Height = val.height
+                        Width = sizeData.width,
+                        Height = sizeData.height
                     };
                 }
             }

@@ -126,19 +126,19 @@ namespace CloudDriveWasm.Pages
 
         private async Task OnCreateClicked()
         {
-            string dname = "New Folder";
-            string tmpfoldername = dname;
+            string baseName = "New Folder";
+            string folderName = baseName;
             int i = 1;
             // The child list must be present before the loop checks names against it.
             if (selected.Children == null) await selected.LoadChildren();
             // Names are compared case-insensitively. Candidates run "New Folder", then "New Folder
             // (1)", "New Folder (2)"…; if the first two exist, "New Folder (2)" is used.
-            while (selected.Children.Where(x => x.Name.ToLower() == tmpfoldername.ToLower()).Count() > 0)
+            while (selected.Children.Where(x => x.Name.ToLower() == folderName.ToLower()).Count() > 0)
             {
-                tmpfoldername = $"{dname} ({i++})";
+                folderName = $"{baseName} ({i++})";
             }
             
-            LocalFolderTreeItem newitem = await selected.CreateFolder(tmpfoldername);
+            LocalFolderTreeItem newitem = await selected.CreateFolder(folderName);
             // A null result means the folder wasn't created, so the tree stays unchanged.
             if (newitem == null) return;
 
@@ -162,40 +162,40 @@ namespace CloudDriveWasm.Pages
             }
         }
 
-        public async Task OnRenameKeyUp(KeyboardEventArgs args, LocalFolderTreeItem TheFile, ElementReference myref)
+        public async Task OnRenameKeyUp(KeyboardEventArgs args, LocalFolderTreeItem folder, ElementReference nameRef)
         {
-            var val = await browserService.GetInnerText(myref);
+            var newName = await browserService.GetInnerText(nameRef);
 
             // The text is read on every key, but only Enter commits it and only Escape cancels.
             if (args.Code == "Enter")
             {
                 // Enter in the editable element inserts a line break. It is stripped here and
                 // written back so the displayed name matches what is renamed.
-                val = val.Replace("\n",String.Empty);
-                await browserService.SetInnerText(myref, val);
-                if (val != TheFile.Name)
+                newName = newName.Replace("\n",String.Empty);
+                await browserService.SetInnerText(nameRef, newName);
+                if (newName != folder.Name)
                 {
-                    TheFile.Rename(val);
+                    folder.Rename(newName);
                 }
-                await browserService.UnFocus(myref);
-                TheFile.EditMode = false;
+                await browserService.UnFocus(nameRef);
+                folder.EditMode = false;
             }
             else if (args.Code == "Escape")
             {
                 // Escape restores the name shown before editing and leaves the folder as it was.
-                await browserService.SetInnerText(myref, TheFile.Name);
-                await browserService.UnFocus(myref);
-                TheFile.EditMode = false;
+                await browserService.SetInnerText(nameRef, folder.Name);
+                await browserService.UnFocus(nameRef);
+                folder.EditMode = false;
             }
         }
 
-        public async Task OnRenameBlur(FocusEventArgs args, LocalFolderTreeItem TheFile, ElementReference myref)
+        public async Task OnRenameBlur(FocusEventArgs args, LocalFolderTreeItem folder, ElementReference nameRef)
         {
-            var val = await browserService.GetInnerText(myref);
+            var newName = await browserService.GetInnerText(nameRef);
             
             // Leaving the field commits the current text, as Enter does.
-            if (val != TheFile.Name) TheFile.Rename(val);
-            TheFile.EditMode = false;
+            if (newName != folder.Name) folder.Rename(newName);
+            folder.EditMode = false;
         }
         [Inject] private BrowserService browserService { get; set; } = default!;
 

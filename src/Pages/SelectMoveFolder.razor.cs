@@ -18,7 +18,7 @@ namespace CloudDriveWasm.Pages
         [CascadingParameter] BlazoredModalInstance modal { get; set; }
         [CascadingParameter] public IModalService modalService { get; set; }
 
-        [Inject] private CloudDriveService cloudDr { get; set; }
+        [Inject] private CloudDriveService cloudDriveService { get; set; }
         [Inject] private ILocalStorageService localStorage { get; set; }
         [Inject] private IStringLocalizer<SelectMoveFolder> L { get; set; }
         [Inject] private BrowserService browserService { get; set; }
@@ -35,7 +35,7 @@ namespace CloudDriveWasm.Pages
 
         private string moveButtonClass = "btn-primary";
         private string moveButtontitle = "";
-        private string DontAsgAgainKey = "DontShowMoveWarning";
+        private string DontAskAgainKey = "DontShowMoveWarning";
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -144,15 +144,15 @@ namespace CloudDriveWasm.Pages
         private async Task OnCreateClicked()
         {
             var basefoldername = "New Folder";
-            var tmpfoldername = basefoldername;
+            var folderName = basefoldername;
             var i = 1;
             // The name check ignores case. If "New Folder" exists, the next try is "New Folder
             // (1)", then "New Folder (2)", and so on.
-            while (theTree.GetSelectedChildNodes().Where(x => x.Item.Name.ToLower() == tmpfoldername.ToLower()).Count() > 0)
+            while (theTree.GetSelectedChildNodes().Where(x => x.Item.Name.ToLower() == folderName.ToLower()).Count() > 0)
             {
-                tmpfoldername = $"{basefoldername} ({i++})";
+                folderName = $"{basefoldername} ({i++})";
             }
-            var result = await selected.CreateFolder(tmpfoldername);
+            var result = await selected.CreateFolder(folderName);
             // A null result means the folder was not created, so the tree is left unchanged.
             if (result == null)
             {
@@ -181,9 +181,9 @@ namespace CloudDriveWasm.Pages
             {
                 // The stored flag can only turn the warning off. A missing key or a stored false
                 // still shows it.
-                if (await localStorage.ContainKeyAsync(DontAsgAgainKey))
+                if (await localStorage.ContainKeyAsync(DontAskAgainKey))
                 {
-                    if (await localStorage.GetItemAsync<bool>(DontAsgAgainKey))
+                    if (await localStorage.GetItemAsync<bool>(DontAskAgainKey))
                     {
                         showDeleteSourceWarning = false;
                     }
@@ -197,7 +197,7 @@ namespace CloudDriveWasm.Pages
                 para.Add("ConfirmButtonTitle", L["Confirm"].ToString());
                 para.Add("CancelButtonTitle", L["No"].ToString());
                 para.Add("ShowDontAskAgain", true);
-                para.Add("DontAskAgainKey", DontAsgAgainKey);
+                para.Add("DontAskAgainKey", DontAskAgainKey);
                 para.Add("DontAskAgainText", L["Don't show this warning again"].ToString());
                 var modalRef = modalService.Show<ConfirmPrompt>(L["Confirm to move"], para, BlazoredModalData.GetModalOptions());
                 var result = await modalRef.Result;

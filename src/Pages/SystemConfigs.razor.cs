@@ -1246,7 +1246,7 @@ public class SystemConfigs : ComponentBase, IDisposable
         
         // The text is sent as HTML because AllowHtml is set, so it goes into the prompt as markup
         // rather than plain text.
-        var contentBuilder = $"<p><strong>{warningMessage}</strong></p>" +
+        var content = $"<p><strong>{warningMessage}</strong></p>" +
                            $"<p>{descriptionMessage}</p>" +
                            "<ul>" +
                            $"<li>{issue1}</li>" +
@@ -1255,13 +1255,13 @@ public class SystemConfigs : ComponentBase, IDisposable
                            "</ul>" +
                            $"<p><strong>{recommendMessage}</strong></p>";
 
-        modalParameters.Add(nameof(ConfirmPrompt.Content), contentBuilder);
+        modalParameters.Add(nameof(ConfirmPrompt.Content), content);
         modalParameters.Add(nameof(ConfirmPrompt.AllowHtml), true);
         modalParameters.Add(nameof(ConfirmPrompt.ConfirmButtonTitle), L["Yes, Continue"].ToString());
         modalParameters.Add(nameof(ConfirmPrompt.CancelButtonTitle), L["No, Cancel"].ToString());
         
-        var modal = modalService!.Show<ConfirmPrompt>(L["High Task Count Warning"].ToString(), modalParameters);
-        var result = await modal.Result;
+        var confirmModal = modalService!.Show<ConfirmPrompt>(L["High Task Count Warning"].ToString(), modalParameters);
+        var result = await confirmModal.Result;
         
         // Both the cancel button and dismissing the modal count as "do not continue".
         return !result.Cancelled;

@@ -89,15 +89,15 @@ namespace CloudDriveWasm.Pages
             {
                 bool hasValue = false;
                 bool selectAll = false;
-                int count = resultList.Where(x => x.IsChecked).Count();
-                if (count == 0)
+                int checkedCount = resultList.Where(x => x.IsChecked).Count();
+                if (checkedCount == 0)
                 {
                     hasValue = false;
                     selectAll = false;
                 }
                 else
                 {
-                    if (resultList.Count() == count)
+                    if (resultList.Count() == checkedCount)
                     {
                         selectAll = true;
                         hasValue = false;
@@ -183,18 +183,18 @@ namespace CloudDriveWasm.Pages
             builder.AddAttribute(30, "placeholder", "Filter");
             // Both oninput and onchange only store the filter. It reaches the manager on the next
             // GetData, from Refresh or a page change.
-            builder.AddAttribute(31, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, ui => { filter = (string)ui.Value; }));
+            builder.AddAttribute(31, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, args => { filter = (string)args.Value; }));
             builder.AddAttribute(32, "value", BindConverter.FormatValue(filter));
             builder.AddAttribute(33, "onchange", EventCallback.Factory.CreateBinder(this, value => filter = value, filter));
             builder.SetUpdatesAttributeName("value");
             builder.CloseElement();
             builder.CloseElement();
             AddButton(builder, 34, showClear, OnClearFatalClicked, "Clear");
-            AddButton(builder, 38, showCancelAll, OnCancalAllTasksClicked, "Cancel All");
+            AddButton(builder, 38, showCancelAll, OnCancelAllTasksClicked, "Cancel All");
             AddButton(builder, 42, showPauseAll, OnPauseAllTasksClicked, "Pause All");
-            AddButton(builder, 46, showResumeAll, OnResumelAllTasksClicked, "Resume All");
+            AddButton(builder, 46, showResumeAll, OnResumeAllTasksClicked, "Resume All");
             AddButton(builder, 50, showCancelSelected, OnCancelSelectedTasksClicked, "Cancel Selected");
-            AddButton(builder, 54, showPauseSelected, OnPauselSelectedTasksClicked, "Pause Selected");
+            AddButton(builder, 54, showPauseSelected, OnPauseSelectedTasksClicked, "Pause Selected");
             AddButton(builder, 58, showResumeSelected, OnResumeSelectedTasksClicked, "Resume Selected");
             builder.CloseElement();
             builder.CloseElement();
@@ -428,8 +428,8 @@ namespace CloudDriveWasm.Pages
             parameters.Add("Content", content);
             parameters.Add("ConfirmButtonTitle", confirmButtonTitle);
             parameters.Add("CancelButtonTitle", cancelButtonTitle);
-            var modeloptions = Data.BlazoredModalData.GetModalOptions(false, false);
-            var result = await modal.Show<ConfirmPrompt>(L["Confirm to clear"].ToString(), parameters, modeloptions).Result;
+            var modalOptions = Data.BlazoredModalData.GetModalOptions(false, false);
+            var result = await modal.Show<ConfirmPrompt>(L["Confirm to clear"].ToString(), parameters, modalOptions).Result;
             if (!result.Cancelled)
             {
                 await UploadManager.ClearFatalTasks();
@@ -439,7 +439,7 @@ namespace CloudDriveWasm.Pages
         /// <summary>
         /// Cancelling all tasks deletes local temp files, so it is confirmed first.
         /// </summary>
-        private async Task OnCancalAllTasksClicked()
+        private async Task OnCancelAllTasksClicked()
         {
             var content = L["Confirm to cancel all tasks? Local temp files will be deleted."].ToString();
             var confirmButtonTitle = L["Confirm"].ToString();
@@ -448,8 +448,8 @@ namespace CloudDriveWasm.Pages
             parameters.Add("Content", content);
             parameters.Add("ConfirmButtonTitle", confirmButtonTitle);
             parameters.Add("CancelButtonTitle", cancelButtonTitle);
-            var modeloptions = Data.BlazoredModalData.GetModalOptions(false, false);
-            var result = await modal.Show<ConfirmPrompt>(L["Confirm to cancel"].ToString(), parameters, modeloptions).Result;
+            var modalOptions = Data.BlazoredModalData.GetModalOptions(false, false);
+            var result = await modal.Show<ConfirmPrompt>(L["Confirm to cancel"].ToString(), parameters, modalOptions).Result;
             if (!result.Cancelled)
             {
                 await UploadManager.CancelAllTasks();
@@ -464,7 +464,7 @@ namespace CloudDriveWasm.Pages
             await UploadManager.PauseAllTasks();
         }
         
-        private async Task OnResumelAllTasksClicked()
+        private async Task OnResumeAllTasksClicked()
         {
             await UploadManager.ResumeAllTasks();
         }
@@ -481,15 +481,15 @@ namespace CloudDriveWasm.Pages
             parameters.Add("Content", content);
             parameters.Add("ConfirmButtonTitle", confirmButtonTitle);
             parameters.Add("CancelButtonTitle", cancelButtonTitle);
-            var modeloptions = Data.BlazoredModalData.GetModalOptions(false, false);
-            var result = await modal.Show<ConfirmPrompt>(L["Confirm to cancel"].ToString(), parameters, modeloptions).Result;
+            var modalOptions = Data.BlazoredModalData.GetModalOptions(false, false);
+            var result = await modal.Show<ConfirmPrompt>(L["Confirm to cancel"].ToString(), parameters, modalOptions).Result;
             if (!result.Cancelled)
             {
                 await UploadManager.CancelTasks(resultList.Where(x => x.IsChecked).Select(x => x.FileUploadInfo.FullPathName).ToList());
             }
         }
 
-        private async Task OnPauselSelectedTasksClicked()
+        private async Task OnPauseSelectedTasksClicked()
         {
             await UploadManager.PauseTasks(resultList.Where(x => x.IsChecked).Select(x => x.FileUploadInfo.FullPathName).ToList());
         }

@@ -229,8 +229,8 @@ namespace CloudDriveWasm.Pages
             parameters.Add("ConfirmButtonTitle", L["Delete"].ToString());
             var options = BlazoredModalData.GetModalOptions(disableBackgroundCancel: false, hideHeader: false, hideCloseButton: false, size: ModalSize.Automatic);
 
-            var modalResult = modalService.Show<ConfirmPrompt>(L["Confirm Delete"].ToString(), parameters, options);
-            var result = await modalResult.Result;
+            var confirmModal = modalService.Show<ConfirmPrompt>(L["Confirm Delete"].ToString(), parameters, options);
+            var result = await confirmModal.Result;
 
             if (!result.Cancelled)
             {
