@@ -44,7 +44,7 @@ namespace CloudDriveWasm.Pages
             if (Root != null)
             {
                 builder.OpenComponent<FileBrowser>(0);
-                builder.AddAttribute(1, "Root", (SelectableItemBase)Root);
+                builder.AddAttribute(1, "Root", Root);
                 builder.AddAttribute(2, "MountDataManager", mountData);
                 builder.AddAttribute(3, "APIManager", apiManager);
                 builder.AddAttribute(4, "ReadOnly", false);

@@ -77,7 +77,7 @@ namespace CloudDriveWasm.Pages
                 {
                     builder.OpenElement(42, "td");
                     builder.OpenElement(43, "select");
-                    builder.AddAttribute(44, "value", (object)mi.Value.DriveType);
+                    builder.AddAttribute(44, "value", mi.Value.DriveType);
                     // mi is captured per iteration, so each handler updates its own row's
                     // MountInfo. The element is mutated in place, which is why the handlers need
                     // no refetch.

@@ -39,10 +39,10 @@ namespace CloudDriveWasm.Pages
             builder.AddAttribute(6, "class", "treeview-standalone mb-3");
             builder.OpenComponent<LocalFolderTree>(7);
             builder.AddAttribute(8, "SelectedItemChanged", EventCallback.Factory.Create<LocalFolderTreeItem>(this, SelectedTreeItemChanged));
-            builder.AddAttribute(9, "Root", (object)Root);
-            builder.AddAttribute(10, "DefaultSelectedPath", (object)DefaultSelectPath);
-            builder.AddAttribute(11, "SelectLocalFolderInstance", (object)this);
-            builder.AddAttribute(12, "LoadUnavailableDriveLetters", (object)LoadUnavailableDriveLetters);
+            builder.AddAttribute(9, "Root", Root);
+            builder.AddAttribute(10, "DefaultSelectedPath", DefaultSelectPath);
+            builder.AddAttribute(11, "SelectLocalFolderInstance", this);
+            builder.AddAttribute(12, "LoadUnavailableDriveLetters", LoadUnavailableDriveLetters);
             builder.AddComponentReferenceCapture(13, component => theTree = (LocalFolderTree)component);
             builder.CloseComponent();
             builder.CloseElement();

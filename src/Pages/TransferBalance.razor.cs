@@ -43,7 +43,7 @@ public class TransferBalance : ComponentBase
         builder.OpenComponent<EditForm>(10);
         // Validation comes from the data annotations on TransferBalanceData through the
         // DataAnnotationsValidator below.
-        builder.AddAttribute(11, "Model", (object)transferBalanceData);
+        builder.AddAttribute(11, "Model", transferBalanceData);
         builder.AddAttribute(12, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, HandleValidSubmit));
         builder.AddAttribute(13, "ChildContent", (RenderFragment<EditContext>)(context => form =>
         {
@@ -82,7 +82,7 @@ public class TransferBalance : ComponentBase
             form.AddMarkupContent(35, "\n                        ");
             form.OpenElement(36, "td");
             form.OpenComponent<InputText>(37);
-            form.AddAttribute(38, "Value", (object)transferBalanceData.ToUser);
+            form.AddAttribute(38, "Value", transferBalanceData.ToUser);
             form.AddAttribute(39, "ValueChanged", EventCallback.Factory.Create<string>(this, value => transferBalanceData.ToUser = value));
             form.AddAttribute(40, "ValueExpression", (Expression<Func<string>>)(() => transferBalanceData.ToUser));
             form.CloseComponent();
@@ -101,7 +101,7 @@ public class TransferBalance : ComponentBase
             form.AddMarkupContent(47, "\n                        ");
             form.OpenElement(48, "td");
             form.OpenComponent<InputText>(49);
-            form.AddAttribute(50, "Value", (object)transferBalanceData.ToUserAgain);
+            form.AddAttribute(50, "Value", transferBalanceData.ToUserAgain);
             form.AddAttribute(51, "ValueChanged", EventCallback.Factory.Create<string>(this, value => transferBalanceData.ToUserAgain = value));
             form.AddAttribute(52, "ValueExpression", (Expression<Func<string>>)(() => transferBalanceData.ToUserAgain));
             form.CloseComponent();
@@ -120,7 +120,7 @@ public class TransferBalance : ComponentBase
             // Amount is a double, so it starts at 0 and is rejected by the amount check until the
             // user changes it.
             form.OpenComponent<InputNumber<double>>(61);
-            form.AddAttribute(62, "Value", (object)transferBalanceData.Amount);
+            form.AddAttribute(62, "Value", transferBalanceData.Amount);
             form.AddAttribute(63, "ValueChanged", EventCallback.Factory.Create<double>(this, value => transferBalanceData.Amount = value));
             form.AddAttribute(64, "ValueExpression", (Expression<Func<double>>)(() => transferBalanceData.Amount));
             form.CloseComponent();
@@ -136,8 +136,8 @@ public class TransferBalance : ComponentBase
             form.AddMarkupContent(70, "\n                        ");
             form.OpenElement(71, "td");
             form.OpenComponent<InputText>(72);
-            form.AddAttribute(73, "type", (object)"password");
-            form.AddAttribute(74, "Value", (object)transferBalanceData.Password);
+            form.AddAttribute(73, "type", "password");
+            form.AddAttribute(74, "Value", transferBalanceData.Password);
             form.AddAttribute(75, "ValueChanged", EventCallback.Factory.Create<string>(this, value => transferBalanceData.Password = value));
             form.AddAttribute(76, "ValueExpression", (Expression<Func<string>>)(() => transferBalanceData.Password));
             form.CloseComponent();
@@ -157,7 +157,7 @@ public class TransferBalance : ComponentBase
             form.CloseElement();
             form.AddMarkupContent(82, "\n                ");
             form.OpenComponent<InputCheckbox>(83);
-            form.AddAttribute(84, "Value", (object)confirm);
+            form.AddAttribute(84, "Value", confirm);
             form.AddAttribute(85, "ValueChanged", EventCallback.Factory.Create<bool>(this, value => confirm = value));
             form.AddAttribute(86, "ValueExpression", (Expression<Func<bool>>)(() => confirm));
             form.CloseComponent();

@@ -142,12 +142,12 @@ namespace CloudDriveWasm.Pages
             builder.OpenElement(7, "b");
             builder.AddContent(8, L["Total Bytes:"].ToString());
             builder.CloseElement();
-            builder.AddContent(9, FormatterTools.ToHString((double)totalSize, "B"));
+            builder.AddContent(9, FormatterTools.ToHString(totalSize, "B"));
             builder.AddMarkupContent(10, " ");
             builder.OpenElement(11, "b");
             builder.AddContent(12, L["Finished:"].ToString());
             builder.CloseElement();
-            builder.AddContent(13, FormatterTools.ToHString((double)totalTransfered, "B"));
+            builder.AddContent(13, FormatterTools.ToHString(totalTransfered, "B"));
             builder.AddMarkupContent(14, " ");
             builder.OpenElement(15, "b");
             builder.AddContent(16, L["Global BPS:"].ToString());
