@@ -63,7 +63,7 @@ namespace CloudDriveWasm.Pages
         async Task NavigateToOAuth()
         {
             var url = OAuthUrl();
-            navman.NavigateTo(OAuthUrl(), false, false);
+            navman.NavigateTo(url, false, false);
 
         }
 

@@ -141,8 +141,6 @@ public class ShareManager : ComponentBase
 
     private string GetUrl(string code)
     {
-        var builtUri = $"{uri.Scheme}://{uri.Host}:{uri.Port}/shareview?code={Uri.EscapeDataString(code)}";
-
-        return builtUri;
+        return $"{uri.Scheme}://{uri.Host}:{uri.Port}/shareview?code={Uri.EscapeDataString(code)}";
     }
 }
