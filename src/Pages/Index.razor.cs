@@ -44,7 +44,7 @@ namespace CloudDriveWasm.Pages
             if (Root != null)
             {
                 builder.OpenComponent<FileBrowser>(0);
-                builder.AddAttribute(1, "Root", (SelectableItemBase)Root);
+                builder.AddAttribute(1, "Root", Root);
                 builder.AddAttribute(2, "MountDataManager", mountData);
                 builder.AddAttribute(3, "APIManager", apiManager);
                 builder.AddAttribute(4, "ReadOnly", false);
@@ -58,10 +58,10 @@ namespace CloudDriveWasm.Pages
             {
                 // A null parent with the path "/" asks for the drive root. An empty string is
                 // passed as the root item's third argument.
-                CloudDriveFile? ParentFileResponse = await cloudDriveService.FindFileByPath(null, "/");
-                if (ParentFileResponse != null)
+                CloudDriveFile? rootFile = await cloudDriveService.FindFileByPath(null, "/");
+                if (rootFile != null)
                 {
-                    Root = new SelectableItem(cloudDriveService, ParentFileResponse, "");
+                    Root = new SelectableItem(cloudDriveService, rootFile, "");
                 }
                 // The mount and API managers are created only if the root lookup did not throw. A
                 // null root still gets them.
