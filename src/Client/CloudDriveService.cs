@@ -1486,11 +1486,11 @@ namespace CloudDriveWasm.Client
         /// change. For the two root paths, an empty string counts as not given, so a root path
         /// cannot be set to empty here.
         /// </summary>
-        public async Task SetDavServerConfig(bool? enabelDavServer = null, bool? enableClouddriveAccountAccess = null, string? clouddriveAccountRootPath = null, bool? clouddriveAccountReadOnly = null, bool? enableAnonymousAccess = null, string? anonymousRootPath = null, bool? anonymousReadOnly = null)
+        public async Task SetDavServerConfig(bool? enableDavServer = null, bool? enableClouddriveAccountAccess = null, string? clouddriveAccountRootPath = null, bool? clouddriveAccountReadOnly = null, bool? enableAnonymousAccess = null, string? anonymousRootPath = null, bool? anonymousReadOnly = null)
         {
             ModifyDavServerConfigRequest request = new ModifyDavServerConfigRequest();
-            if (enabelDavServer != null)
-                request.EnableDavServer = enabelDavServer.Value;
+            if (enableDavServer != null)
+                request.EnableDavServer = enableDavServer.Value;
 
             if (enableClouddriveAccountAccess != null)
                 request.EnableClouddriveAccount = enableClouddriveAccountAccess.Value;

@@ -381,8 +381,8 @@ namespace CloudDriveWasm.Pages
         {
             await SwitchCurrentToFullSize();
         }
-        [JSInvokable("OnPhotoSwipteDestroyed")]
-        public async Task OnPhotoSwipteDestroyed()
+        [JSInvokable("OnPhotoSwipeDestroyed")]
+        public async Task OnPhotoSwipeDestroyed()
         {
             // Closing hands the last viewed file back to the browser. The value is null if no
             // playable item was current.

@@ -39,7 +39,7 @@ namespace CloudDriveWasm.Pages
         private double globalBps;
 
         private Dictionary<string, CloudDriveFileUploadInfo> uploadTasks = new Dictionary<string, CloudDriveFileUploadInfo>();
-        private List<CloudDriveFileUPloadInfoCheck> resultList = new List<CloudDriveFileUPloadInfoCheck>();
+        private List<CloudDriveFileUploadInfoCheck> resultList = new List<CloudDriveFileUploadInfoCheck>();
 
         /// <summary>
         /// These flags look only at the tasks on the current page. A fatal task is found by
@@ -60,7 +60,7 @@ namespace CloudDriveWasm.Pages
 
         private int _pageSize = 50;
 
-        private PagedResult<CloudDriveFileUPloadInfoCheck> _data = new() { PageSize = 50 };
+        private PagedResult<CloudDriveFileUploadInfoCheck> _data = new() { PageSize = 50 };
 
         private string filter = "";
 
@@ -72,7 +72,7 @@ namespace CloudDriveWasm.Pages
         /// Pairs a task with its row check state. Rendering and actions read FileUploadInfo, not
         /// the inherited members.
         /// </summary>
-        public class CloudDriveFileUPloadInfoCheck : CloudDriveFileUploadInfo
+        public class CloudDriveFileUploadInfoCheck : CloudDriveFileUploadInfo
         {
             public bool IsChecked { get; set; }
 
@@ -237,7 +237,7 @@ namespace CloudDriveWasm.Pages
             builder.OpenElement(104, "tbody");
             builder.AddAttribute(105, "style", "max-height: calc(100% - 40px); overflow:auto");
             // Renders an empty body while no page has been loaded.
-            var rows = _data != null && _data.Results != null ? _data.Results : new CloudDriveFileUPloadInfoCheck[0];
+            var rows = _data != null && _data.Results != null ? _data.Results : new CloudDriveFileUploadInfoCheck[0];
             foreach (var t in rows)
             {
                 var info = t.FileUploadInfo;
@@ -383,7 +383,7 @@ namespace CloudDriveWasm.Pages
                     var checkItem = resultList.FirstOrDefault(x => x.FileUploadInfo.FullPathName == ut.Key);
                     if (checkItem == null)
                     {
-                        resultList.Add(new CloudDriveFileUPloadInfoCheck() { IsChecked = false, FileUploadInfo = ut.Value });
+                        resultList.Add(new CloudDriveFileUploadInfoCheck() { IsChecked = false, FileUploadInfo = ut.Value });
                     }
                     else
                     {

@@ -122,7 +122,7 @@ namespace CloudDriveWasm.Pages
                 webdavEnabled = (bool)e.Value;
 
                 // Call SetDavServerConfig
-                await cloudDriveService.SetDavServerConfig(enabelDavServer: webdavEnabled);
+                await cloudDriveService.SetDavServerConfig(enableDavServer: webdavEnabled);
                 applied = true;
 
                 // After changing, fetch updated settings from server if needed

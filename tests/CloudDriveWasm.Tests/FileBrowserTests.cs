@@ -344,7 +344,7 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
         await gallery.InvokeAsync(() => gallery.Instance.OnAfterChange(1, new PhotoSwipeItem { title = "b.jpg" }, 2));
         cut.WaitForAssertion(() => Assert.Contains("b.jpg", cut.Find(".overlay-properties").TextContent), Wait);
 
-        await gallery.InvokeAsync(() => gallery.Instance.OnPhotoSwipteDestroyed());
+        await gallery.InvokeAsync(() => gallery.Instance.OnPhotoSwipeDestroyed());
         Assert.Empty(cut.FindComponents<PhotoSwipe>());
         Assert.Equal(new[] { "b.jpg" }, Selected(fb));
     }

@@ -191,7 +191,7 @@ public class SettingsTests : IClassFixture<StandInFixture>
     public async Task WebDavTabSetsTheServerAndItsAccessAndHidesUsersOnTheBasicPlan()
     {
         using var ctx = await AppTestContext.SignedIn(standIn);
-        await ctx.Service.SetDavServerConfig(enabelDavServer: false);
+        await ctx.Service.SetDavServerConfig(enableDavServer: false);
         var cut = await Settings(ctx, "WebDAV");
         cut.WaitForAssertion(() => cut.Find(".status-button"), Wait);
 
@@ -222,7 +222,7 @@ public class SettingsTests : IClassFixture<StandInFixture>
     public async Task WebDavUsersAreAddedEditedToggledAndDeletedAfterConfirming()
     {
         using var ctx = await Paid();
-        await ctx.Service.SetDavServerConfig(enabelDavServer: true);
+        await ctx.Service.SetDavServerConfig(enableDavServer: true);
         var cut = await Settings(ctx, "WebDAV");
         cut.WaitForAssertion(() => cut.Find(".users-section"), Wait);
 

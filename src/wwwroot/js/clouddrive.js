@@ -380,7 +380,7 @@
         });
         gallery.listen('destroy', function () {
             gallery = null;
-            dotnetRef.invokeMethodAsync('OnPhotoSwipteDestroyed');
+            dotnetRef.invokeMethodAsync('OnPhotoSwipeDestroyed');
         });
         gallery.init();
     };
