@@ -91,7 +91,7 @@ namespace CloudDriveWasm
 				// an unreachable server as an Internal status.
 				if (ex.Status.Detail.Contains("TypeError: Failed to fetch"))
 				{
-					return L["Cannot connect to server, please encore CloudDrive2 Service is running and check your network connect"].ToString(); ;
+					return L["Cannot connect to server, please encore CloudDrive2 Service is running and check your network connect"].ToString();
 				}
 			}
 			// The server detail is used as the localization key; a detail with no resource entry

@@ -46,7 +46,7 @@ namespace CloudDriveWasm.Client
                 {
                     HttpClient = httpClient,
                     UnsafeUseInsecureChannelCallCredentials = true
-                }); ;
+                });
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace CloudDriveWasm.Client
                     {
                         HttpClient = httpClient,
                         UnsafeUseInsecureChannelCallCredentials = true
-                    }); ;
+                    });
             client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
 
             GetTokenRequest request = new GetTokenRequest { UserName = username, Password = password };
@@ -169,7 +169,7 @@ namespace CloudDriveWasm.Client
                 {
                     HttpHandler = httpHandler,
                     UnsafeUseInsecureChannelCallCredentials = true
-                }); ;
+                });
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
 
             CloudDriveSystemInfo sysInfo = await client.GetSystemInfoAsync(new Empty());
@@ -190,7 +190,7 @@ namespace CloudDriveWasm.Client
                 {
                     HttpHandler = httpHandler,
                     UnsafeUseInsecureChannelCallCredentials = true
-                }); ;
+                });
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
 
             UserLoginRequest request = new UserLoginRequest { UserName = username, Password = password, SynDataToCloud = syncToCloud };
@@ -212,7 +212,7 @@ namespace CloudDriveWasm.Client
                 {
                     HttpClient = httpClient,
                     UnsafeUseInsecureChannelCallCredentials = true
-                }); ;
+                });
 
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
 
@@ -229,7 +229,7 @@ namespace CloudDriveWasm.Client
                 {
                     HttpHandler = httpHandler,
                     UnsafeUseInsecureChannelCallCredentials = true
-                }); ;
+                });
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
             var request = new SendResetAccountEmailRequest { Email = email };
             await client.SendResetAccountEmailAsync(request);
@@ -244,7 +244,7 @@ namespace CloudDriveWasm.Client
                 {
                     HttpHandler = httpHandler,
                     UnsafeUseInsecureChannelCallCredentials = true
-                }); ;
+                });
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
             await client.ResetAccountAsync(new ResetAccountRequest { ResetCode = resetCode, NewPassword = newPassword });
         }
@@ -303,7 +303,7 @@ namespace CloudDriveWasm.Client
                 {
                     HttpHandler = httpHandler,
                     UnsafeUseInsecureChannelCallCredentials = true
-                }); ;
+                });
             CloudDriveFileSrv.CloudDriveFileSrvClient client = new CloudDriveFileSrv.CloudDriveFileSrvClient(channel);
 
             return await client.GetSystemInfoAsync(new Empty());
