@@ -857,7 +857,7 @@ namespace CloudDriveWasm.Client
         /// </summary>
         public async Task<bool> Login115EditThisCookie(string cookie)
         {
-            var result = await client.APILogin115EditthiscookieAsync(new Login115EditthiscookieRequest { EditThiscookieString = cookie });
+            await client.APILogin115EditthiscookieAsync(new Login115EditthiscookieRequest { EditThiscookieString = cookie });
             return true;
         }
         public async Task<bool> LoginAliyunDriveOAuth (string refreshToken, string access_token, ulong expiresIn )
@@ -867,53 +867,53 @@ namespace CloudDriveWasm.Client
         }
         public async Task<bool> LoginBaiduPanOAuth(string refreshToken, string access_token, ulong expiresIn)
         {
-            var result = await client.APILoginBaiduPanOAuthAsync(new LoginBaiduPanOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
+            await client.APILoginBaiduPanOAuthAsync(new LoginBaiduPanOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
             return true;
         }
         public async Task<bool> LoginOneDriveOAuth(string refreshToken, string access_token, ulong expiresIn)
         {
-            var result = await client.APILoginOneDriveOAuthAsync(new LoginOneDriveOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
+            await client.APILoginOneDriveOAuthAsync(new LoginOneDriveOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
             return true;
         }
 
         public async Task<bool> LoginGoogleDriveOAuth(string refreshToken, string access_token, ulong expiresIn)
         {
-            var result = await client.ApiLoginGoogleDriveOAuthAsync(new LoginGoogleDriveOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
+            await client.ApiLoginGoogleDriveOAuthAsync(new LoginGoogleDriveOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
             return true;
         }
 
         public async Task<bool> LoginGoogleDriveRefreshToken(string clientId, string clientSecret, string refreshToken)
         {
-            var result = await client.ApiLoginGoogleDriveRefreshTokenAsync(new LoginGoogleDriveRefreshTokenRequest { ClientId = clientId, ClientSecret = clientSecret, RefreshToken = refreshToken });
+            await client.ApiLoginGoogleDriveRefreshTokenAsync(new LoginGoogleDriveRefreshTokenRequest { ClientId = clientId, ClientSecret = clientSecret, RefreshToken = refreshToken });
             return true;
         }
         public async Task<bool> LoginAliyunDriveRefreshToken(string refreshToken, bool useOpenAPI)
         {
-            var result = await client.APILoginAliyundriveRefreshtokenAsync(new LoginAliyundriveRefreshtokenRequest { RefreshToken = refreshToken, UseOpenAPI = useOpenAPI });
+            await client.APILoginAliyundriveRefreshtokenAsync(new LoginAliyundriveRefreshtokenRequest { RefreshToken = refreshToken, UseOpenAPI = useOpenAPI });
             return true;
         }
 
         public async Task<bool> LoginXunleiOAuth(string refreshToken, string access_token, ulong expiresIn)
         {
-            var result = await client.ApiLoginXunleiOAuthAsync(new LoginXunleiOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
+            await client.ApiLoginXunleiOAuthAsync(new LoginXunleiOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
             return true;
         }
 
         public async Task<bool> LoginXunleiOpenOAuth(string refreshToken, string access_token, ulong expiresIn)
         {
-            var result = await client.ApiLoginXunleiOpenOAuthAsync(new LoginXunleiOpenOAuthRequest{ RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
+            await client.ApiLoginXunleiOpenOAuthAsync(new LoginXunleiOpenOAuthRequest{ RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
             return true;
         }
 
         public async Task<bool> LoginPan123OAuth(string refreshToken, string access_token, ulong expiresIn)
         {
-            var result = await client.ApiLogin123panOAuthAsync(new Login123panOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
+            await client.ApiLogin123panOAuthAsync(new Login123panOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
             return true;
         }
 
         public async Task<bool> LoginCloud115OpenOAuth(string refreshToken, string access_token, ulong expiresIn)
         {
-            var result = await client.APILogin115OpenOAuthAsync(new Login115OpenOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
+            await client.APILogin115OpenOAuthAsync(new Login115OpenOAuthRequest { RefreshToken = refreshToken, AccessToken = access_token, ExpiresIn = expiresIn });
             return true;
         }
         public async Task<bool> RemoveCloudAPI(string name, string username)
@@ -1292,7 +1292,7 @@ namespace CloudDriveWasm.Client
 
         public async Task DoUpdate()
         {
-            var result = await client.UpdateSystemAsync(new Empty());
+            await client.UpdateSystemAsync(new Empty());
         }
 
         public async Task<List<BackupStatus>> BackupGetAll()

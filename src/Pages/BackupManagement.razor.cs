@@ -402,7 +402,7 @@ public class BackupManagement : ComponentBase
         // the modal closes.
         paras.Add("Backup", backup.Backup);
         paras.Add("IsModal", true);
-        var msg = await modalService.Show<BackupRules>(L["Edit Rules"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
+        await modalService.Show<BackupRules>(L["Edit Rules"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
     }
 
     private async Task OnStatus(BackupStatus backup)
@@ -410,7 +410,7 @@ public class BackupManagement : ComponentBase
         var paras = new ModalParameters();
         // Only the source path is passed. The status modal works from that path alone.
         paras.Add("SourcePath", backup.Backup.SourcePath);
-        var msg = await modalService.Show<BackupStatusDetails>(L["Backup Status"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Large)).Result;
+        await modalService.Show<BackupStatusDetails>(L["Backup Status"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Large)).Result;
     }
 
     private async Task SetBackupEnabled(Backup backup)
@@ -459,7 +459,7 @@ public class BackupManagement : ComponentBase
         // closes.
         paras.Add("Backup", backup);
         paras.Add("IsModal", true);
-        var msg = await modalService.Show<BackupDests>(L["Modify Destinations"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
+        await modalService.Show<BackupDests>(L["Modify Destinations"], paras, Data.BlazoredModalData.GetModalOptions(false, false, false, ModalSize.Automatic)).Result;
     }
 
     private string IconStyle(bool enabled)

@@ -239,7 +239,7 @@ namespace CloudDriveWasm.Pages
             var userName = CurrentItem.CloudAPI.UserName.Length > 16 ? CurrentItem.CloudAPI.UserName.Substring(0, 3) + "***" +
                     CurrentItem.CloudAPI.UserName.Substring(CurrentItem.CloudAPI.UserName.Length - 3) : CurrentItem.CloudAPI.UserName;
 
-            var resultModal = await modal.Show<CloudDriveWasm.Client.Pages.CloudAPIConfig>($"{L["CloudAPI Config"]} {CurrentItem.CloudAPI.Name}({userName})",
+            await modal.Show<CloudDriveWasm.Client.Pages.CloudAPIConfig>($"{L["CloudAPI Config"]} {CurrentItem.CloudAPI.Name}({userName})",
                 parameters, BlazoredModalData.GetModalOptions(false, false, false, Blazored.Modal.ModalSize.Automatic)).Result;
         }
 
@@ -285,7 +285,7 @@ namespace CloudDriveWasm.Pages
                 var parameters = new Blazored.Modal.ModalParameters();
                 parameters.Add("Content", ex.Message);
 
-                var resultModal = await modal.Show<AlertModal>("Error!", parameters).Result;
+                await modal.Show<AlertModal>("Error!", parameters).Result;
             }
         }
 
@@ -353,7 +353,7 @@ namespace CloudDriveWasm.Pages
             {
                 var parameters = new Blazored.Modal.ModalParameters();
                 parameters.Add("CloudName", CurrentItem.CloudAPI.Name);
-                var resultModal = await modal.Show<Promotions>("促销活动",
+                await modal.Show<Promotions>("促销活动",
                     parameters, BlazoredModalData.GetModalOptions(false, true, false, Blazored.Modal.ModalSize.Automatic)).Result;
             }
             else
@@ -361,7 +361,7 @@ namespace CloudDriveWasm.Pages
                 var parameters = new Blazored.Modal.ModalParameters();
                 parameters.Add("CloudName", CurrentItem.CloudAPI.Name);
                 parameters.Add("CloudUserName", CurrentItem.CloudAPI.UserName);
-                var resultModal = await modal.Show<Promotions>("促销活动",
+                await modal.Show<Promotions>("促销活动",
                     parameters, BlazoredModalData.GetModalOptions(false, true, false, Blazored.Modal.ModalSize.Automatic)).Result;
             }
 
@@ -379,7 +379,7 @@ namespace CloudDriveWasm.Pages
         private async Task UpgradeUserPlanClicked()
         {
             var parameters = new Blazored.Modal.ModalParameters();
-            var resultModal = await modal.Show<Membership>(L["Membership"],
+            await modal.Show<Membership>(L["Membership"],
                 parameters, BlazoredModalData.GetModalOptions(false, false, false, Blazored.Modal.ModalSize.Automatic)).Result;
         }
 
@@ -457,7 +457,7 @@ namespace CloudDriveWasm.Pages
                 var parameters = new Blazored.Modal.ModalParameters();
                 parameters.Add("Content", ex.Message);
 
-                var resultModal = await modal.Show<AlertModal>("Error!", parameters).Result;
+                await modal.Show<AlertModal>("Error!", parameters).Result;
             }
         }
 

@@ -337,7 +337,7 @@ namespace CloudDriveWasm.Pages
             var modalOptions = BlazoredModalData.GetModalOptions();
             
             var modalResult = modalService.Show<Membership>(L["Membership"], parameters, modalOptions);
-            var result = await modalResult.Result;
+            await modalResult.Result;
         }
     }
 }
