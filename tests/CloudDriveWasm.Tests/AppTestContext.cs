@@ -47,12 +47,12 @@ public class AppTestContext : BunitContext
     /// <summary>Renders TComponent inside the modal host, so the dialogs it opens render too.</summary>
     public IRenderedComponent<CascadingBlazoredModal> RenderInModalHost<TComponent>(params (string name, object value)[] parameters) where TComponent : IComponent
     {
-        return Render<CascadingBlazoredModal>(p => p.Add(m => m.ChildContent, (RenderFragment)(b =>
+        return Render<CascadingBlazoredModal>(p => p.Add(m => m.ChildContent, b =>
         {
             b.OpenComponent<TComponent>(0);
             foreach (var (name, value) in parameters)
                 b.AddAttribute(1, name, value);
             b.CloseComponent();
-        })));
+        }));
     }
 }

@@ -50,7 +50,7 @@ public class FileBrowserTests : IClassFixture<StandInFixture>
     private static async Task<(IRenderedComponent<CascadingBlazoredModal> cut, FileBrowser fb)> Browse(AppTestContext ctx, string path)
     {
         var root = new SelectableItem(ctx.Service, await ctx.Service.FindFileByPath(null, "/"), "");
-        var cut = ctx.RenderInModalHost<FileBrowser>(("Root", (SelectableItemBase)root), ("MountDataManager", new MountData(ctx.Service)),
+        var cut = ctx.RenderInModalHost<FileBrowser>(("Root", root), ("MountDataManager", new MountData(ctx.Service)),
             ("APIManager", new Data.CloudAPIManager(ctx.Service)), ("ReadOnly", false));
         var fb = cut.FindComponent<FileBrowser>().Instance;
         cut.WaitForAssertion(() => Assert.NotNull(fb.orderedSubFiles), Wait);

@@ -208,7 +208,7 @@ public class MountsAndCloudsTests : IAsyncLifetime
     private static async Task<IRenderedComponent<CascadingBlazoredModal>> BrowseRoot(AppTestContext ctx, int clouds)
     {
         var root = new SelectableItem(ctx.Service, await ctx.Service.FindFileByPath(null, "/"), "");
-        var cut = ctx.RenderInModalHost<FileBrowser>(("Root", (SelectableItemBase)root), ("MountDataManager", new MountData(ctx.Service)),
+        var cut = ctx.RenderInModalHost<FileBrowser>(("Root", root), ("MountDataManager", new MountData(ctx.Service)),
             ("APIManager", new CloudAPIManager(ctx.Service)), ("ReadOnly", false));
         cut.WaitForAssertion(() => Assert.Equal(clouds, cut.FindAll("td[id^='ID_']").Count), Wait);
         return cut;

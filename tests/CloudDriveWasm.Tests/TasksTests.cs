@@ -80,7 +80,7 @@ public class TasksTests : IClassFixture<StandInFixture>
         servers.SetCurrentServer(standIn.Url);
         servers.AddServer(new GrpcServerData { Server = standIn.Url, Email = ctx.User, Password = ctx.Service.GetToken() });
         ctx.JSInterop.Setup<string>("localStorage.getItem", "grpcservers").SetResult(JsonSerializer.Serialize(servers));
-        var host = ctx.Render<CascadingBlazoredModal>(p => p.AddChildContent<MainLayout>(l => l.Add(m => m.Body, (RenderFragment)(b => { }))));
+        var host = ctx.Render<CascadingBlazoredModal>(p => p.AddChildContent<MainLayout>(l => l.Add(m => m.Body, b => { })));
         Click(host, "Task Manager");
         host.WaitForAssertion(() => Assert.Contains("Uploads(0)", host.FindComponent<TasksModal>().Markup), Wait);
 
