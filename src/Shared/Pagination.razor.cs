@@ -45,7 +45,7 @@ public class Pagination : ComponentBase
         }
         set {
             // Out-of-range entries are dropped silently, so with TotalPages 5 typing 9 leaves the
-            // page unchanged and raises no event; so is the current page.
+            // page unchanged and raises no event; so does typing the current page.
             if (value >= 1 && value <= TotalPages && value != CurrentPage)
             {
                 CurrentPage = value;
