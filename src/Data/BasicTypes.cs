@@ -154,7 +154,7 @@ namespace CloudDriveWasm.Data
         }
         public async Task<FolderTree?> FindFolderTree(SelectableItemBase item ,string path)
         {
-            // Compares by reference; when the target is this node's own item, path is ignored.
+            // Compares full paths (SelectableItemBase ==); for this node's own item, path is ignored.
             if(Item == item)
             {
                 return this;
